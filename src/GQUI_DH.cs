@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class GQUI_DH : MonoBehaviour
+{
+  public float bb;
+
+  private void Start()
+  {
+    // Parent name "<x>-<n>": an n below 10 starts at n/10 (3 gives 0.3) and plays GQUISX on the
+    // parent.
+    this.bb = float.Parse(((Object) this.transform.parent).name.Split('-')[1]);
+    if ((double) this.bb >= 10.0)
+      return;
+    (this.gameObject.GetComponent<Animator>() as Animator).Play(((Object) (this.gameObject.GetComponent<Animator>() as Animator).GetCurrentAnimatorClipInfo(0)[0].clip).name, 0, this.bb / 10f);
+    (((Component) this.transform.parent).gameObject.GetComponent<Animator>() as Animator).Play("GQUISX");
+  }
+
+  private void Update()
+  {
+  }
+}
