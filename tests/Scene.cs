@@ -87,14 +87,15 @@ public abstract class Scene
         return xz;
     }
 
-    // A map CJGQ-0 with nodes 1-1 … 1-n (each with GQUI stars), the avatar CJ/ZMC and the
-    // level camera; the avatar is made to enter node gq and U is pressed.
+    // A map CJGQ-0 with hidden nodes 1-1 … 1-n (each with GQUI stars), the avatar CJ/ZMC and
+    // the level camera.
     protected ChuP_JC Map(int n)
     {
         var map = Make("CJGQ-0");
         for (int i = 1; i <= n; i++)
         {
             var node = Tagged("CJGQ-0/1-" + i, "AN_Play");
+            node.SetActive(false);
             node.transform.position = new Vector3(i * 2, 0, 0);
             node.AddComponent<Animator>();
             Add<Animator>("CJGQ-0/1-" + i + "/GQUI").gameObject.AddComponent<GQUI_DH>();
@@ -104,12 +105,13 @@ public abstract class Scene
         var cj = Add<ChuP_JC>("CJ/ZMC");
         cj.SXJ = Make("Game-Camera", false);
         Add<SpriteRenderer>("CJ/ZMC/MCC");
-        Make("Old_SM");
+        Txt("Old_SM");
         return cj;
     }
+    // The avatar enters node gq and U is pressed.
     protected void StartLevel(ChuP_JC cj, string gq)
     {
-        Touch(cj.gameObject, GameObject.Find(gq));
+        Touch(cj.gameObject, Make("CJGQ-0/" + gq));
         new GameObject("U").AddComponent<buttond_U>().buttonUU();
     }
 }
