@@ -12,7 +12,6 @@ namespace UnityEngine
         internal static List<Transform> roots = new List<Transform>();
         internal static List<(MonoBehaviour b, MethodInfo m, float due)> invokes = new List<(MonoBehaviour, MethodInfo, float)>();
         internal static List<(Object o, float due)> destroys = new List<(Object, float)>();
-        static HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         internal static bool quit;
         internal static List<string> log = new List<string>();
 
@@ -22,7 +21,7 @@ namespace UnityEngine
 
         public static void Reset(string scene = "")
         {
-            roots.Clear(); invokes.Clear(); destroys.Clear(); pressed.Clear(); log.Clear();
+            roots.Clear(); invokes.Clear(); destroys.Clear(); log.Clear();
             Input.down.Clear();
             Input.touches = new Touch[0];
             Input.mousePosition = Vector3.zero;
@@ -33,7 +32,10 @@ namespace UnityEngine
             SceneManagement.SceneManager.active = scene;
             quit = false;
         }
-        public static void PressKey(KeyCode key) => pressed.Add(key);
+        // The active objects of that name, as the host sees the scene.
+        public static List<GameObject> FindAll(string name) => Active().Where(t => t.name == name).Select(t => t.gameObject).ToList();
+        // Down from now to the end of the next frame.
+        public static void PressKey(KeyCode key) => Input.down.Add(key);
         public static void SetMouse(Vector3 position) => Input.mousePosition = position;
         public static void SetTouches(params Vector2[] positions) => Input.touches = positions.Select(p => new Touch { position = p }).ToArray();
 
@@ -67,8 +69,6 @@ namespace UnityEngine
         {
             Time.deltaTime = dt;
             Time.time += dt;
-            Input.down = pressed;
-            pressed = new HashSet<KeyCode>();
             var live = Active().ToList().SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>()).ToList();
             foreach (var b in live)
                 if (!b.started && Runs(b)) { b.started = true; Call(b, "Start"); }

@@ -114,4 +114,40 @@ public abstract class Scene
         Touch(cj.gameObject, Make("CJGQ-0/" + gq));
         new GameObject("U").AddComponent<buttond_U>().buttonUU();
     }
+
+    // An adventure scene: BaoCun records and data, the dialogue box, the control panels with the
+    // 16 bag slots, and the hero Mc/Mc0 with ZheDieT and Camera0FX; the data is set by the test.
+    protected GameObject Adventure(string bag = "BeiBao\n", string nub = "0")
+    {
+        foreach (var n in new[] { "BaoCun/Old_CJ", "BaoCun/Old_RW", "BaoCun/XuanX_Old", "BaoCun/WuPText", "BaoCun/RWText", "HuoQu_WP", "HuoQu_JQ", "JuQText" }) Txt(n);
+        Txt("BaoCun/BeiBao", bag);
+        Txt("BaoCun/BeiBao/BeiBao_Nub", nub);
+        Txt("MC_Name_An", "Lin,WeMan");
+        foreach (var n in new[] { "DuiHua", "DuiHua/LIH1", "DuiHua/LIH2", "CaoZ_0/RW_K", "CaoZ_0/RW_K/Button_RW", "CaoZ_0/WP_K", "CaoZ_0/WP_K/Button_WP", "CaoZ_0/WP_K/WP_NR", "CaoZ_0/WP_K2", "Canvas/HeiBu" }) Add<Animator>(n);
+        foreach (var n in new[] { "DuiHua/LIH1", "DuiHua/LIH2", "DuiHua/LIH1/LIH1-1", "DuiHua/LIH2/LIH2-1", "DuiHua/TuPan", "CaoZ_0/RW_K/RW_Kuan/RW_01/RW_01_png", "CaoZ_0/WP_K/WP_NR/WP_PNG", "CaoZ_0/WP_K2/WP_K_3png" }) Add<Image>(n);
+        foreach (var n in new[] { "DuiHua", "DuiHua/DuiHuaK/Name", "DuiHua/DuiHuaK/DHText", "DuiHua/DuiHuaK/DHText-1", "DuiHua/DuiHuaK/Button_D0/Label", "CaoZ_0/RW_K/RW_Kuan/NRText", "CaoZ_0/WP_K/WP_NR/WP_NRText", "CaoZ_0/WP_K/WP_NR/WP_NRTextn", "CaoZ_0/WP_K2/NameText", "CaoZ_0/WP_K2/NRText" }) Txt(n);
+        Add<DuiHuaK>("DuiHua/DuiHuaK");
+        Add<Button>("DuiHua/DuiHuaK/Button_D0").gameObject.AddComponent<Animator>();
+        Add<DUIHUAKXX>("DuiHua/DuiHuaK/Button_D0").enabled = false;
+        for (int i = 1; i <= 4; i++)
+            foreach (var n in new[] { "A1", "B1", "C1" }) Txt("CaoZ_0/RW_K/RW_Kuan/RW_" + i + "/" + n);
+        var slot = Add<Button>("CaoZ_0/WP_K/WP_Kuan/WP_0");
+        slot.gameObject.AddComponent<WP_An0>();
+        Add<Image>("CaoZ_0/WP_K/WP_Kuan/WP_0/WP_PNG");
+        Txt("CaoZ_0/WP_K/WP_Kuan/WP_0/B1");
+        Txt("CaoZ_0/WP_K/WP_Kuan/WP_0/C1");
+        var bagUi = Add<WP_C>("Bag");
+        (bagUi.WuPK_0, bagUi.WP_Kuan) = (slot, Make("CaoZ_0/WP_K/WP_Kuan"));
+        Make("CaoZ_0/Button_U", false);
+        Add<ETCButton>("CaoZ_0/CZG0/Jump_0");
+        Make("ChuFa");
+        Make("CuanS");
+        var hero = Make("Mc/Mc0");
+        hero.tag = "Player";
+        hero.AddComponent<CapsuleCollider>();
+        hero.AddComponent<CharacterController>();
+        hero.AddComponent<ZheDieT>().Mc0 = hero;
+        hero.AddComponent<Camera0FX>();
+        return hero;
+    }
 }
