@@ -278,4 +278,190 @@ public class AdventureTests : Scene
         stick.Button_RWX();
         Assert.Equal("RW_K-1", State("CaoZ_0/RW_K"));
     }
+
+    DuiHuaK Script(string lines)
+    {
+        Make("JuQText").GetComponent<Text>().text = "JQ\n" + lines.Replace(";", "\n");
+        Host.Frame();
+        return Make("DuiHua/DuiHuaK").GetComponent<DuiHuaK>();
+    }
+
+    // A7: a talk reached by U at an NPC: speakers, portraits, typing, clicks, a choice; then a
+    // story trigger.
+    [Fact]
+    public void TalksWithChoices()
+    {
+        Make("BaoCun/BeiBao").GetComponent<Text>().text = "BeiBao\n&1,TonHGS_Book,1\n";
+        Make("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text = "1";
+        var dk = Script("1^#9,Lin@Lin@smile@Chu1,空,1,Hello there,,Bg;1^#10,空,Xiao@Xiao@sad@Chu-1,2,Who are you,,Wu;" +
+            "1^#11,主角@MC@smile@Chu1,空,1,Pick one,2&Stay&Go,Wu;1^=11&1#1,空,空,1,Bye,完,Wu;3^#1,空,空,1,Look,完,Wu");
+        Touch(hero, Tagged("1^#9", "NPC"));
+        stick.Button_U();
+        Assert.Equal(("DHRu1", "Lin", "Hello there", "Chu1", "Chu-1"), (State("DuiHua"), Text("DuiHuaK/Name"), Text("DuiHuaK/DHText"), State("DuiHua/LIH1"), State("DuiHua/LIH2")));
+        Assert.Equal(("LiHui/Lin", "LiHui/smile", "LiHui/Wu", "LiHui/Bg"), (Make("DuiHua/LIH1").GetComponent<Image>().sprite.name, Make("DuiHua/LIH1/LIH1-1").GetComponent<Image>().sprite.name, Make("DuiHua/LIH2").GetComponent<Image>().sprite.name, Make("DuiHua/TuPan").GetComponent<Image>().sprite.name));
+        Assert.Equal(0.6f, Make("DuiHua/LIH2").GetComponent<Image>().color.r);
+        Host.Run(0.36f);
+        Assert.Equal("Hel", Text("DuiHuaK/DHText-1"));
+        dk.DHNext();
+        Assert.Equal("Hello there", Text("DuiHuaK/DHText-1"));
+        dk.DHNext();
+        Assert.Equal(("1^#10", "Xiao", 1f, 0.6f), (Text("DuiHua"), Text("DuiHuaK/Name"), Make("DuiHua/LIH2").GetComponent<Image>().color.r, Make("DuiHua/LIH1").GetComponent<Image>().color.r));
+        dk.DHNext();
+        Assert.Equal("1^#10", Text("DuiHua"));
+        dk.DHNext();
+        Assert.Equal(("Lin", "LiHui/WeMan", "LiHui/WeMan_smile"), (Text("DuiHuaK/Name"), Make("DuiHua/LIH1").GetComponent<Image>().sprite.name, Make("DuiHua/LIH1/LIH1-1").GetComponent<Image>().sprite.name));
+        Assert.Equal(("Stay", "Go"), (Make("DuiHua/DuiHuaK").transform.Find("Button_D1").GetComponentInChildren<Text>().text, Make("DuiHua/DuiHuaK").transform.Find("Button_D2").GetComponentInChildren<Text>().text));
+        Assert.Equal((630f, 900f), (GameObject.Find("DuiHuaK/Button_D1").transform.position.y, GameObject.Find("DuiHuaK/Button_D2").transform.position.y));
+        dk.DHNext();
+        Assert.Equal("1^#11", Text("DuiHua"));
+        GameObject.Find("DuiHuaK/Button_D1").GetComponent<DUIHUAKXX>().DuiHuaXuanX();
+        Assert.Equal(("1^=11&1#1", "Bye", "DHRu-1", "1^=11&1#1,"), (Text("DuiHua"), Text("DuiHuaK/DHText"), State("DuiHua"), Text("BaoCun/XuanX_Old")));
+        Assert.Equal("BeiBao\n&1,TonHGS_Book2,1\n", Text("BaoCun/BeiBao"));
+        Host.Frame();
+        Assert.False(GameObject.Find("DuiHuaK/Button_D2"));
+
+        var story = Tagged("ChuFa/3^#1", "JQTextJH");
+        Touch(hero, story);
+        Assert.Equal(("Look", "Game1-1&3^#1,"), (Text("DuiHuaK/DHText"), Text("HuoQu_JQ")));
+        Assert.False(story.activeSelf);
+    }
+
+    void Portal(string name)
+    {
+        Touch(hero, GameObject.Find(name));
+        stick.Button_U();
+        Host.Frame();
+    }
+    void Arrive(int n)
+    {
+        Add<NewCJ>("Load" + n);
+        Host.Frame();
+    }
+
+    // A8: through portals Game1-1 → Game1-2 → Game1-1-1 → Game1-2; the hero comes out at the
+    // portal back, and what was taken or seen in Game1-2 stays hidden.
+    [Fact]
+    public void PortalsAndSceneReturn()
+    {
+        Make("BaoCun/WuPText").GetComponent<Text>().text = Items;
+        Add<ShadowProjector>("TouYin");
+        Add<Animator>("Canvas/HeiBu").gameObject.SetActive(false);
+        Tagged("CuanS/Game1-2", "CuanS").transform.position = new Vector3(7, 0, 0);
+        Tagged("CuanS/Game1-1-1", "CuanS").transform.position = new Vector3(3, 0, 0);
+        Make("CuanS/Game1-3", false);
+        var story = Tagged("ChuFa/5^#1", "JQTextJH");
+        Script("5^#1,空,空,1,Here,完,Wu");
+        Portal("Game1-2");
+        Assert.Equal(("Game1-2", "Game1-1-1,", "HeiBu01"), (SceneManager.GetActiveScene().name, Text("BaoCun/Old_CJ"), State("Canvas/HeiBu")));
+        hero.SendMessage("OnTriggerExit", Make("CuanS/Game1-2").GetComponent<Collider>());
+        Assert.False(GameObject.Find("CaoZ_0/Button_U"));
+        Arrive(1);
+        Assert.Equal("(3.0, 0.0, 0.0)", hero.transform.position.ToString());
+        Assert.Equal("HeiBu02", State("Canvas/HeiBu"));
+        YaoGan00.JiaoD = 0;
+        PickUp("Apple#1");
+        Touch(hero, story);
+
+        Make("BaoCun/Old_RW").GetComponent<Text>().text = "1~2,";
+        Portal("Game1-1-1");
+        Arrive(2);
+        Assert.Equal(("Game1-2,Game1-1-1,", "(7.0, 0.0, 0.0)"), (Text("BaoCun/Old_CJ"), hero.transform.position.ToString()));
+        Assert.True(GameObject.Find("CuanS/Game1-3"));
+        Portal("Game1-2");
+        Make("Apple#1").SetActive(true);
+        story.SetActive(true);
+        Arrive(3);
+        Assert.Equal("(3.0, 0.0, 0.0)", hero.transform.position.ToString());
+        Assert.False(Make("Apple#1").activeSelf);
+        Assert.False(story.activeSelf);
+        Assert.Equal(("", false, true), (Camera0FX.NewCJ, Make("CaoZ_0/Button_U").activeSelf, Make("TouYin").GetComponent<ShadowProjector>().enabled));
+    }
+
+    // A9: "结" ends the story and loads StarUI, where the title book plays the ending.
+    [Fact]
+    public void Endings()
+    {
+        var dk = Script("19^#1,空,空,1,Go,,Wu;19^#2,空,空,1,The end,结,Wu;J1^#1,空,空,1,Ending one,完,Wu;J5^#1,空,空,1,Ending five,完,Wu");
+        Make("HeiBJ");
+        Camera0FX.DuiH("19^#1");
+        dk.DHNext();
+        dk.DHNext();
+        Assert.Equal(("StarUI", 1f, "DHRu-1"), (SceneManager.GetActiveScene().name, DuiHuaK.End, State("DuiHua")));
+        Host.Frame();
+        Assert.False(GameObject.Find("Mc") || GameObject.Find("CaoZ_0") || GameObject.Find("HeiBJ"));
+        Add<Animator>("Start_Book");
+        Make("Canvas/HeiBu0");
+        Add<Start_Book>("Book");
+        Host.Frame();
+        Assert.Equal("Start_Book_Play0", State("Start_Book"));
+        Host.Run(1.5f);
+        Assert.Equal(("J5^#1", "Ending five", 0f), (Text("DuiHua"), Text("DuiHuaK/DHText"), DuiHuaK.End));
+        Assert.False(GameObject.Find("BaoCun") || GameObject.Find("Canvas") || GameObject.Find("MC_Name_An"));
+    }
+
+    // The ending that JieJu picks from the last key and the choices made.
+    [Fact]
+    public void EndingChoice()
+    {
+        Script("J1^#1,空,空,1,a,,Wu;J2^#1,空,空,1,b,,Wu;J3^#1,空,空,1,c,,Wu;J4^#1,空,空,1,d,,Wu;J5^#1,空,空,1,e,,Wu");
+        Make("Canvas/HeiBu0");
+        var book = Add<Start_Book>("Book");
+        foreach (var (key, old, end) in new[] { ("19^#4", "1^=11&2#1,", "J1"), ("19^#4", "1^=11&1#1,", "J5"), ("20^#2", "", "J3"), ("21^#1", "", "J2"),
+            ("24^=11&1#5", "", "J4"), ("24^=11&2#9", "", "J3"), ("24^=11&3#5", "", "J4") })
+        {
+            (Make("DuiHua").GetComponent<Text>().text, Make("BaoCun/XuanX_Old").GetComponent<Text>().text) = (key, old);
+            Make("Canvas/HeiBu0").SetActive(true);
+            book.JieJu();
+            Assert.Equal(end + "^#1", Text("DuiHua"));
+        }
+    }
+
+    // A10: a Player in the trigger plays the animation once, again after 1.55 s, or with the
+    // monologue 5-6.
+    [Fact]
+    public void TriggerAnimations()
+    {
+        Script("5-6^#1,空,空,1,So quiet,完,Wu");
+        var once = Add<MDCHUX>("Once");
+        (once.Mine, once.DH_Name, once.XS) = ("Door", "Open", 0);
+        Add<Animator>("Once/Door");
+        var again = Add<MDCHUX>("Again");
+        (again.Mine, again.DH_Name, again.XS) = ("Lamp", "Blink", 1);
+        var lamp = Add<Animator>("Again/Lamp");
+        var talk = Add<MDCHUX>("Talk");
+        (talk.Mine, talk.DH_Name, talk.XS) = ("Sign", "Shine", 3);
+        Add<Animator>("Talk/Sign");
+        Host.Frame();
+        Touch(Make("Once"), hero, "OnTriggerStay");
+        Touch(Make("Again"), hero, "OnTriggerStay");
+        Touch(Make("Talk"), Tagged("Cat", "Untagged"), "OnTriggerStay");
+        Assert.Equal(("Open", "Blink", ""), (State("Once/Door"), lamp.state, State("Talk/Sign")));
+        Host.Frame();
+        Assert.Null(Make("Once").GetComponent<MDCHUX>());
+        lamp.Play("Idle");
+        Touch(Make("Again"), hero, "OnTriggerStay");
+        Assert.Equal("Idle", lamp.state);
+        Host.Run(1.56f);
+        Touch(Make("Again"), hero, "OnTriggerStay");
+        Assert.Equal("Blink", lamp.state);
+        Touch(Make("Talk"), hero, "OnTriggerStay");
+        Assert.Equal(("Shine", "5-6^#1", "So quiet"), (State("Talk/Sign"), Text("DuiHua"), Text("DuiHuaK/DHText")));
+        DuBai_dh.DH1("1-2");
+        Assert.Equal("5-6^#1", Text("DuiHua"));
+    }
+
+    // A11: an untagged object inside the shadow zone receives shadows until it leaves.
+    [Fact]
+    public void Shadows()
+    {
+        var zone = Add<TouYinN>("ShadowZone");
+        var rock = Tagged("Props/Rock", "Untagged");
+        Touch(zone.gameObject, rock);
+        Touch(zone.gameObject, hero);
+        Assert.NotNull(rock.GetComponent<ShadowReceiver>());
+        Assert.Null(hero.GetComponent<ShadowReceiver>());
+        Touch(zone.gameObject, rock, "OnTriggerExit");
+        Host.Frame();
+        Assert.Null(rock.GetComponent<ShadowReceiver>());
+    }
 }
