@@ -68,7 +68,7 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf { get; internal set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool active { get => activeSelf; set => SetActive(value); }
+        public bool active => activeSelf;
 
         public GameObject(string name) : this(name, true) { }
         internal GameObject(string name, bool inScene)
@@ -122,7 +122,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         internal override bool Alive => !destroyed && gameObject.Alive;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
@@ -170,8 +170,8 @@ namespace UnityEngine
             get => _parent == null ? localRotation : _parent.rotation * localRotation;
             set => localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Transform parent { get => _parent; set => SetParent(value); }
+        public Vector3 eulerAngles => rotation.eulerAngles;
+        public Transform parent => _parent;
 
         // Keeps the world pose.
         public void SetParent(Transform p)

@@ -29,15 +29,20 @@ public class PuzzleTests : Scene
         Assert.Equal("E", XuanZ.Jiao_N);
     }
 
+    GameObject Pen()
+    {
+        Level();
+        Make("DT/MC").SetActive(true);
+        Make("DT/MC").AddComponent<QX_Pen>();
+        return Make("DT/MC");
+    }
+
     // P5: the pen changes colour at a QX pickup, wears down blocks of the other colour, fails on
     // a Guai and comes back from outside the box; the bubbles, QX_Bianse and JILU_MC beside it.
     [Fact]
     public void PenColourAndBlocks()
     {
-        Level();
-        var pen = Make("DT/MC");
-        pen.SetActive(true);
-        pen.AddComponent<QX_Pen>();
+        var pen = Pen();
         var qx = Tagged("DT/QX1", "QX_1");
         qx.transform.position = new Vector3(1, 1, 0);
         var fk1 = Tagged("DT/FKY1", "FK_1");
@@ -111,10 +116,7 @@ public class PuzzleTests : Scene
     [Fact]
     public void PenColourRules()
     {
-        Level();
-        var pen = Make("DT/MC");
-        pen.SetActive(true);
-        pen.AddComponent<QX_Pen>();
+        var pen = Pen();
         QX_Pen.MC_BS("0");
         Assert.Equal(1, Make("DT/MC/MCC").GetComponent<SpriteRenderer>().color.r);
         QX_Pen.MC_BS("7");
