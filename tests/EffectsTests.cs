@@ -28,7 +28,7 @@ public class EffectsTests : Scene
         hy.transform.position = new Vector3(0, 31, 0);
 
         Host.Frame(0.25f);
-        Assert.InRange(Make("Shake").transform.localPosition.magnitude(), 0.0001f, 1 / 3f);
+        Assert.InRange(Vector3.Distance(Make("Shake").transform.localPosition, Vector3.zero), 0.0001f, 1 / 3f);
         Assert.Equal(new Vector3(0, -4.996f, 10).ToString(), hy.transform.position.ToString());
         Assert.Equal(hy.Speed, hy.GetComponent<Animation>()["SM"].speed);
         Assert.Contains(hy.Speed, new[] { 1f, 2f });
@@ -38,7 +38,7 @@ public class EffectsTests : Scene
         Assert.Equal(0.5f, bounce.transform.position.x, 3);
         Assert.Equal("(5.5, 5.8, 5.0)", rule.transform.position.ToString());
         Assert.Equal(6, Make("Land").transform.eulerAngles.z, 2);
-        Assert.InRange(Make("Shake").transform.localPosition.magnitude(), 0.0001f, 1 / 3f);
+        Assert.InRange(Vector3.Distance(Make("Shake").transform.localPosition, Vector3.zero), 0.0001f, 1 / 3f);
         Assert.Equal(-0.3f, wq.transform.position.x, 3);
         Assert.Equal(0.2f, wq.GetComponent<SpriteRenderer>().color.a, 3);
     }
@@ -163,9 +163,4 @@ public class EffectsTests : Scene
         Assert.Equal("00000", Host.Log.Last());
         Assert.Equal(2, Host.Log.Count(l => l == "00000"));
     }
-}
-
-static class VectorLength
-{
-    public static float magnitude(this Vector3 v) => (float)System.Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
 }
