@@ -1,6 +1,6 @@
-// The host's part for one puzzle run: builds a map with level node 1-1 and a small level DT,
-// starts the level from the map, turns it once with Q, leaves it with Button_TC, and prints
-// the turn count and where the map avatar stands.
+// The host's part for one puzzle run of a new player (no saved record): builds a map with level
+// node 1-1 and a small level DT, starts the level from the map, turns it once with Q, leaves it
+// with Button_TC, and prints the turn count and where the map avatar stands.
 using System;
 using System.Globalization;
 using System.Threading;
@@ -44,10 +44,14 @@ static class Program
         Make("Button jump", canvas.transform).AddComponent<ETCButton>();
         Make("HM", canvas.transform).AddComponent<Animator>();
         var buttonU = Make("Button_U", canvas.transform).AddComponent<buttond_U>();
-        Make("BaoC_XX").AddComponent<Text>();
+        var record = Make("BaoC_XX");
+        record.AddComponent<Text>();
+        record.AddComponent<Read_This>();
 
-        // The map: node 1-1, the avatar CJ/ZMC, the level camera.
-        var node = Make("1-1");
+        // The map: node 1-1 under CJGQ-0 with GQ_BCXS, the avatar CJ/ZMC, the level camera.
+        var map = Make("CJGQ-0");
+        map.AddComponent<GQ_BCXS>();
+        var node = Make("1-1", map.transform);
         node.tag = "AN_Play";
         node.transform.position = new Vector3(2, 0, 0);
         node.AddComponent<Collider>();

@@ -33,6 +33,11 @@ public class ChuP_JC : MonoBehaviour
             GameKS = 1;
             GQ_BCXS.Game = 0;
             New_Win.WinCi = 0;
+            // 新玩家的记录里没有这一关：记入BaoC_XX，结束时才能找到关卡节点
+            if (GameObject.Find("BaoC_XX").GetComponent<UnityEngine.UI.Text>().text.IndexOf("^" + GQ + "%") == -1)
+            {
+                GameObject.Find("BaoC_XX").GetComponent<UnityEngine.UI.Text>().text += "^" + GQ + "%";
+            }
             // 保存一份失活的DT，关卡结束时SC_DT换上它，关卡可以重玩
             if (!GameObject.Find("GQ").transform.Find("ABC"))
             {

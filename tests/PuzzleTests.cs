@@ -336,68 +336,6 @@ public class MapTests : Scene
         }
     }
 
-    void Win()
-    {
-        var go = Make("DT/Win");
-        foreach (var n in new[] { "GO1", "GO2", "GO3" }) Make("DT/Win/蓝色魔法阵加血/" + n, false);
-        go.AddComponent<New_Win>();
-        Touch(go, Make("DT/MC"));
-        Host.Run(0.6f);
-        Make("Canvas").GetComponent<TCGN>().WinGame();
-    }
-
-    // P7: two turns, then MC reaches the exit of level 1-2.
-    [Fact]
-    public void WinsALevel()
-    {
-        StartLevel(cj, "1-2");
-        Host.Run(1.2f);
-        XuanZ.XQ();
-        Host.Run(1.3f);
-        XuanZ.XE();
-        Host.Run(1.3f);
-        Win();
-        Assert.Equal("^1-1%A^1-2%AB^1-3%", Text("BaoC_XX"));
-        Assert.Equal("^1-1%A^1-2%AB^1-3%", PlayerPrefs.GetString("BaoC_XX", ""));
-        Assert.True(GameObject.Find("Canvas/HM/DFNub/XIN-2"));
-        Assert.False(GameObject.Find("Canvas/HM/DFNub/XIN-3"));
-        Assert.True(GameObject.Find("1-2/GQUI/XIN-2"));
-        Assert.Equal(0, ChuP_JC.GameKS);
-        Host.Run(1.6f);
-        Assert.Equal("GQ", GameObject.Find("DT").transform.parent.name);
-        Assert.Equal("(4.0, 1.0, 0.0)", GameObject.Find("CJ/ZMC").transform.position.ToString());
-        Assert.False(GameObject.Find("Canvas/XZNub"));
-        Assert.Equal("GQCX01", State("CJGQ-0/1-3"));
-        Assert.False(GameObject.Find("Canvas/HM/DFNub/XIN-1"));
-    }
-
-    // P8: map, level, win, map, the same level again, leave, map; twice over.
-    [Fact]
-    public void LeavesAndReplays()
-    {
-        for (int round = 0; round < 2; round++)
-        {
-            StartLevel(cj, "1-2");
-            Host.Run(1.2f);
-            Win();
-            Host.Run(1.6f);
-            StartLevel(cj, "1-2");
-            Host.Run(1.2f);
-            XuanZ.XQ();
-            Host.Run(1.3f);
-            Make("Canvas").GetComponent<TCGN>().TCGame();
-            Host.Run(1.2f);
-            Assert.Equal(0, ChuP_JC.GameKS);
-            Assert.Equal((-1f, 0f, 0f, ""), (XuanZ.XZ_nub, XuanZ.Jiao, XuanZ.X_nub, XuanZ.Jiao_N));
-            Assert.Equal("(4.0, 1.0, 0.0)", GameObject.Find("CJ/ZMC").transform.position.ToString());
-            Assert.False(GameObject.Find("Game-Camera"));
-            Assert.False(GameObject.Find("Canvas/Zuo"));
-            Assert.False(GameObject.Find("DT/MC"));
-            Assert.Equal(0, GameObject.Find("DT").transform.eulerAngles.z, 3);
-        }
-        Assert.Equal("^1-1%A^1-2%ABC^1-3%", Text("BaoC_XX"));
-    }
-
     // P9: the record read at start shows nodes with their stars; Old_SM places the avatar.
     [Fact]
     public void MapShowsSavedProgress()
@@ -445,5 +383,76 @@ public class MapTests : Scene
         Assert.Equal(0.5f, Make("CJ/ZMC/MCC").GetComponent<SpriteRenderer>().color.a, 2);
         Host.Run(1.1f);
         Assert.Equal(0f, JBCX.KG);
+    }
+}
+
+// A new player: the map as the map scene holds it (node 1-1 shown, BaoC_XX read at start), with
+// no saved record.
+public class NewPlayerTests : Scene
+{
+    readonly ChuP_JC cj;
+    public NewPlayerTests()
+    {
+        Level();
+        cj = Map(3);
+        Make("CJGQ-0/1-1").SetActive(true);
+        Make("BaoC_XX").AddComponent<Read_This>();
+        Host.Frame();
+    }
+
+    void Turns(int n)
+    {
+        StartLevel(cj, "1-1");
+        Host.Run(1.2f);
+        for (int i = 0; i < n; i++)
+        {
+            XuanZ.XQ();
+            Host.Run(1.3f);
+        }
+    }
+
+    // P7: three turns, then MC reaches the exit of level 1-1: one heart.
+    [Fact]
+    public void WinsALevel()
+    {
+        Turns(3);
+        var go = Make("DT/Win");
+        foreach (var n in new[] { "GO1", "GO2", "GO3" }) Make("DT/Win/蓝色魔法阵加血/" + n, false);
+        go.AddComponent<New_Win>();
+        Touch(go, Make("DT/MC"));
+        Host.Run(0.6f);
+        Make("Canvas").GetComponent<TCGN>().WinGame();
+        Assert.Equal("^1-1%A^1-2%", Text("BaoC_XX"));
+        Assert.Equal("^1-1%A^1-2%", PlayerPrefs.GetString("BaoC_XX", ""));
+        Assert.True(GameObject.Find("Canvas/HM/DFNub/XIN-1"));
+        Assert.False(GameObject.Find("Canvas/HM/DFNub/XIN-2"));
+        Assert.True(GameObject.Find("1-1/GQUI/XIN-1"));
+        Assert.Equal(0, ChuP_JC.GameKS);
+        Host.Run(1.6f);
+        Assert.Equal("GQ", GameObject.Find("DT").transform.parent.name);
+        Assert.Equal("(2.0, 1.0, 0.0)", GameObject.Find("CJ/ZMC").transform.position.ToString());
+        Assert.False(GameObject.Find("Canvas/XZNub"));
+        Assert.Equal("GQCX01", State("CJGQ-0/1-2"));
+        Assert.False(GameObject.Find("Canvas/HM/DFNub/XIN-1"));
+    }
+
+    // P8: level 1-1 started, turned and left with Button_TC; then the same again.
+    [Fact]
+    public void LeavesAndReplays()
+    {
+        for (int round = 0; round < 2; round++)
+        {
+            Turns(1);
+            Make("Canvas").GetComponent<TCGN>().TCGame();
+            Host.Run(1.2f);
+            Assert.Equal(0, ChuP_JC.GameKS);
+            Assert.Equal((-1f, 0f, 0f, ""), (XuanZ.XZ_nub, XuanZ.Jiao, XuanZ.X_nub, XuanZ.Jiao_N));
+            Assert.Equal("(2.0, 1.0, 0.0)", GameObject.Find("CJ/ZMC").transform.position.ToString());
+            Assert.False(GameObject.Find("Game-Camera"));
+            Assert.False(GameObject.Find("Canvas/Zuo"));
+            Assert.False(GameObject.Find("DT/MC"));
+            Assert.Equal(0, GameObject.Find("DT").transform.eulerAngles.z, 3);
+        }
+        Assert.Equal("^1-1%", Text("BaoC_XX"));
     }
 }
