@@ -30,6 +30,7 @@ namespace UnityEngine
             Random.rng = new System.Random(1);
             Screen.SetResolution(1920, 1080, false);
             SceneManagement.SceneManager.active = scene;
+            SceneManagement.SceneManager.next = null;
             quit = false;
         }
         // The active objects of that name, as the host sees the scene.
@@ -64,7 +65,7 @@ namespace UnityEngine
         }
 
         // One frame: Start where due, Update, LateUpdate, OnGUI, the Invoke calls that fell due,
-        // then the destroys that were asked for.
+        // then the destroys that were asked for and the scene load asked for.
         public static void Frame(float dt = 0.02f)
         {
             Time.deltaTime = dt;
@@ -88,6 +89,12 @@ namespace UnityEngine
                 if (d.o is GameObject g) Kill(g);
                 else if (d.o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
                 else d.o.destroyed = true;
+            }
+            if (SceneManagement.SceneManager.next != null)
+            {
+                foreach (var t in roots.Where(t => !t.gameObject.kept).ToList()) Kill(t.gameObject);
+                SceneManagement.SceneManager.active = SceneManagement.SceneManager.next;
+                SceneManagement.SceneManager.next = null;
             }
             Input.down.Clear();
         }

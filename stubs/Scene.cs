@@ -23,6 +23,8 @@ namespace UnityEngine
         {
             if (obj) Host.destroys.Add((obj, Time.time + t));
         }
+        // Kept through scene loads; as in Unity, this holds for root objects only.
+        public static void DontDestroyOnLoad(Object target) => ((target as GameObject) ?? ((Component)target).gameObject).kept = true;
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var src = original as GameObject ?? ((Component)(Object)original).gameObject;
@@ -63,6 +65,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
+        internal bool kept;
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject => this;
@@ -93,8 +96,10 @@ namespace UnityEngine
                 if (c == null) c = ch.gameObject.GetComponentInChildren<T>();
             return c;
         }
+        // As in Unity, no message reaches an inactive object.
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeInHierarchy) return;
             foreach (var c in components.OfType<MonoBehaviour>().ToList())
             {
                 var m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

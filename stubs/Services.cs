@@ -51,7 +51,6 @@ namespace UnityEngine
     }
     public static class Application
     {
-        // Scenes are not written: loading one only changes the active scene's name.
         public static void LoadLevel(string name) => SceneManagement.SceneManager.LoadScene(name);
         public static void Quit() => Host.quit = true;
     }
@@ -63,11 +62,14 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get; internal set; }
     }
+    // Scenes are not written: a load takes effect at the end of the frame (Host.Frame), destroys
+    // every root object not kept with Object.DontDestroyOnLoad and renames the active scene; the
+    // host then builds the next scene's own objects.
     public static class SceneManager
     {
-        internal static string active = "";
+        internal static string active = "", next;
         public static Scene GetActiveScene() => new Scene { name = active };
-        public static void LoadScene(string sceneName) => active = sceneName;
+        public static void LoadScene(string sceneName) => next = sceneName;
     }
 }
 

@@ -15,6 +15,7 @@ public class TitleTests : Scene
         var book = Add<Start_Book>("Book");
         book.StBook = Add<Animator>("Start_Book");
         book.MC_BC = Txt("MC_Name_An");
+        Add<BaoCun>("MC_Name_An");
         Add<fbl>("Res");
         Make("StartAN");
         Add<Animator>("Canvas/YaoQH", false);
@@ -42,6 +43,8 @@ public class TitleTests : Scene
         Assert.Equal("StarUI", SceneManager.GetActiveScene().name);
         Host.Run(0.2f);
         Assert.Equal("Game1-1", SceneManager.GetActiveScene().name);
+        Assert.False(book || next || GameObject.Find("Canvas") || GameObject.Find("StartAN"));
+        Assert.Equal("Lin,Man", Text("MC_Name_An"));
     }
 }
 
@@ -281,7 +284,7 @@ public class AdventureTests : Scene
 
     DuiHuaK Script(string lines)
     {
-        Make("JuQText").GetComponent<Text>().text = "JQ\n" + lines.Replace(";", "\n");
+        Make("BaoCun/JuQText").GetComponent<Text>().text = "JQ\n" + lines.Replace(";", "\n");
         Host.Frame();
         return Make("DuiHua/DuiHuaK").GetComponent<DuiHuaK>();
     }
@@ -332,48 +335,59 @@ public class AdventureTests : Scene
         stick.Button_U();
         Host.Frame();
     }
-    void Arrive(int n)
+    // The scene's own objects, as its file holds them, and its loader's step two (NewCJ):
+    // Game1-2 has the portal back Game1-1-1 at x 3, the item Apple#1 and the story trigger 5^#1;
+    // Game1-1 and Game1-1-1 have the portal Game1-2 at x 7 and the hidden Game1-3.
+    void Arrive(string scene)
     {
-        Add<NewCJ>("Load" + n);
+        Add<ShadowProjector>("TouYin");
+        if (scene == "Game1-2")
+        {
+            Tagged("CuanS/Game1-1-1", "CuanS").transform.position = new Vector3(3, 0, 0);
+            Tagged("Apple#1", "WuP_JH");
+            Tagged("ChuFa/5^#1", "JQTextJH");
+        }
+        else
+        {
+            Tagged("CuanS/Game1-2", "CuanS").transform.position = new Vector3(7, 0, 0);
+            Make("CuanS/Game1-3", false);
+        }
+        if (scene != "Game1-1") Add<NewCJ>("Load");
         Host.Frame();
     }
 
-    // A8: through portals Game1-1 → Game1-2 → Game1-1-1 → Game1-2; the hero comes out at the
-    // portal back, and what was taken or seen in Game1-2 stays hidden.
+    // A8: through portals Game1-1 → Game1-2 → Game1-1-1 → Game1-2; each load leaves only what
+    // BaoCun keeps, the hero comes out at the portal back, and what was taken or seen in Game1-2
+    // stays hidden.
     [Fact]
     public void PortalsAndSceneReturn()
     {
         Make("BaoCun/WuPText").GetComponent<Text>().text = Items;
-        Add<ShadowProjector>("TouYin");
-        Add<Animator>("Canvas/HeiBu").gameObject.SetActive(false);
-        Tagged("CuanS/Game1-2", "CuanS").transform.position = new Vector3(7, 0, 0);
-        Tagged("CuanS/Game1-1-1", "CuanS").transform.position = new Vector3(3, 0, 0);
-        Make("CuanS/Game1-3", false);
-        var story = Tagged("ChuFa/5^#1", "JQTextJH");
+        Make("Canvas/HeiBu").SetActive(false);
         Script("5^#1,空,空,1,Here,完,Wu");
+        Arrive("Game1-1");
+        var old = new[] { Make("CuanS"), Make("TouYin"), Make("ChuFa") };
         Portal("Game1-2");
         Assert.Equal(("Game1-2", "Game1-1-1,", "HeiBu01"), (SceneManager.GetActiveScene().name, Text("BaoCun/Old_CJ"), State("Canvas/HeiBu")));
-        hero.SendMessage("OnTriggerExit", Make("CuanS/Game1-2").GetComponent<Collider>());
-        Assert.False(GameObject.Find("CaoZ_0/Button_U"));
-        Arrive(1);
+        Assert.False(old[0] || old[1] || old[2]);
+        Arrive("Game1-2");
         Assert.Equal("(3.0, 0.0, 0.0)", hero.transform.position.ToString());
-        Assert.Equal("HeiBu02", State("Canvas/HeiBu"));
+        Assert.Equal(("HeiBu02", "Lin,WeMan"), (State("Canvas/HeiBu"), Text("MC_Name_An")));
         YaoGan00.JiaoD = 0;
         PickUp("Apple#1");
-        Touch(hero, story);
+        Touch(hero, Make("ChuFa/5^#1"));
 
         Make("BaoCun/Old_RW").GetComponent<Text>().text = "1~2,";
         Portal("Game1-1-1");
-        Arrive(2);
+        Arrive("Game1-1-1");
         Assert.Equal(("Game1-2,Game1-1-1,", "(7.0, 0.0, 0.0)"), (Text("BaoCun/Old_CJ"), hero.transform.position.ToString()));
         Assert.True(GameObject.Find("CuanS/Game1-3"));
         Portal("Game1-2");
-        Make("Apple#1").SetActive(true);
-        story.SetActive(true);
-        Arrive(3);
+        Arrive("Game1-2");
         Assert.Equal("(3.0, 0.0, 0.0)", hero.transform.position.ToString());
         Assert.False(Make("Apple#1").activeSelf);
-        Assert.False(story.activeSelf);
+        Assert.False(Make("ChuFa/5^#1").activeSelf);
+        Assert.Equal(("BeiBao\n&1,Apple,1\n", "Game1-2&Apple#1,", "Game1-2&5^#1,"), (Text("BaoCun/BeiBao"), Text("HuoQu_WP"), Text("HuoQu_JQ")));
         Assert.Equal(("", false, true), (Camera0FX.NewCJ, Make("CaoZ_0/Button_U").activeSelf, Make("TouYin").GetComponent<ShadowProjector>().enabled));
     }
 
@@ -382,21 +396,25 @@ public class AdventureTests : Scene
     public void Endings()
     {
         var dk = Script("19^#1,空,空,1,Go,,Wu;19^#2,空,空,1,The end,结,Wu;J1^#1,空,空,1,Ending one,完,Wu;J5^#1,空,空,1,Ending five,完,Wu");
-        Make("HeiBJ");
+        var (key, said) = (Make("DuiHua").GetComponent<Text>(), Make("DuiHua/DuiHuaK/DHText").GetComponent<Text>());
         Camera0FX.DuiH("19^#1");
         dk.DHNext();
         dk.DHNext();
-        Assert.Equal(("StarUI", 1f, "DHRu-1"), (SceneManager.GetActiveScene().name, DuiHuaK.End, State("DuiHua")));
+        Assert.Equal((1f, "DHRu-1"), (DuiHuaK.End, State("DuiHua")));
         Host.Frame();
+        Assert.Equal("StarUI", SceneManager.GetActiveScene().name);
         Assert.False(GameObject.Find("Mc") || GameObject.Find("CaoZ_0") || GameObject.Find("HeiBJ"));
+        var kept = new[] { "DuiHua", "Canvas", "BaoCun", "MC_Name_An" }.Select(GameObject.Find).ToArray();
+        Assert.All(kept, g => Assert.True(g));
+        // StarUI's own objects: the book and its Canvas with HeiBu0.
         Add<Animator>("Start_Book");
-        Make("Canvas/HeiBu0");
+        new GameObject("HeiBu0").transform.SetParent(new GameObject("Canvas").transform);
         Add<Start_Book>("Book");
         Host.Frame();
         Assert.Equal("Start_Book_Play0", State("Start_Book"));
         Host.Run(1.5f);
-        Assert.Equal(("J5^#1", "Ending five", 0f), (Text("DuiHua"), Text("DuiHuaK/DHText"), DuiHuaK.End));
-        Assert.False(GameObject.Find("BaoCun") || GameObject.Find("Canvas") || GameObject.Find("MC_Name_An"));
+        Assert.Equal(("J5^#1", "Ending five", 0f), (key.text, said.text, DuiHuaK.End));
+        Assert.False(kept[0] || kept[1] || kept[2] || kept[3]);
     }
 
     // The ending that JieJu picks from the last key and the choices made.

@@ -117,14 +117,14 @@ public class EffectsTests : Scene
         Assert.Equal(("(0.0, 0.0, -0.1)", "(0.2, 0.2, 0.0)"), (Make("Bubble").transform.position.ToString(), Make("Spark").transform.position.ToString()));
         Assert.Equal(0.06f, Make("Ball").transform.position.y, 4);
         Host.Run(0.2f, 0.1f);
-        Assert.False(Make("Ball"));
+        Assert.False(GameObject.Find("Ball"));
         fx.SCKBTX();
         var kb = Make("DT").transform.Find("KB");
         Assert.Equal(("(1.0, 1.1, -5.0)", 0.06f), (kb.position.ToString(), kb.localScale.x));
         fx.ShowWord_KB();
         Assert.Equal(-1, KB_TX.UP_nub);
         Host.Run(0.3f, 0.1f);
-        Assert.False(Make("Bubble") || Make("Spark"));
+        Assert.False(GameObject.Find("Bubble") || GameObject.Find("Spark"));
     }
 
     // E5: the world turns left and right in 90° steps; PN fixes one wall set after 2 s.

@@ -30,10 +30,11 @@ public abstract class Scene
                 if (!f.IsLiteral && !f.IsInitOnly) initial.Add((f, f.GetValue(null)));
     }
 
-    // The object at path, made with its missing parents; inactive when active is false.
+    // The object at path, made with its missing parents (anew once a load has destroyed it);
+    // inactive when active is false.
     protected GameObject Make(string path, bool active = true)
     {
-        if (made.TryGetValue(path, out var g)) return g;
+        if (made.TryGetValue(path, out var g) && g) return g;
         int i = path.LastIndexOf('/');
         g = new GameObject(path.Substring(i + 1));
         if (i > 0) g.transform.SetParent(Make(path.Substring(0, i)).transform);
@@ -115,11 +116,14 @@ public abstract class Scene
         new GameObject("U").AddComponent<buttond_U>().buttonUU();
     }
 
-    // An adventure scene: BaoCun records and data, the dialogue box, the control panels with the
-    // 16 bag slots, and the hero Mc/Mc0 with ZheDieT and Camera0FX; the data is set by the test.
+    // An adventure scene: BaoCun records and data, the dialogue box in the Canvas, the control
+    // panels with the 16 bag slots, and the hero Mc/Mc0 with ZheDieT and Camera0FX; the data is
+    // set by the test. BaoCun stands on the objects that Game1-1 (and StarUI for MC_Name_An)
+    // carries from scene to scene.
     protected GameObject Adventure(string bag = "BeiBao\n", string nub = "0")
     {
-        foreach (var n in new[] { "BaoCun/Old_CJ", "BaoCun/Old_RW", "BaoCun/XuanX_Old", "BaoCun/WuPText", "BaoCun/RWText", "HuoQu_WP", "HuoQu_JQ", "JuQText" }) Txt(n);
+        foreach (var n in new[] { "BaoCun/Old_CJ", "BaoCun/Old_RW", "BaoCun/XuanX_Old", "BaoCun/WuPText", "BaoCun/RWText", "BaoCun/HuoQu_WP", "BaoCun/HuoQu_JQ", "BaoCun/JuQText" }) Txt(n);
+        made["DuiHua"] = Make("Canvas/DuiHua");
         Txt("BaoCun/BeiBao", bag);
         Txt("BaoCun/BeiBao/BeiBao_Nub", nub);
         Txt("MC_Name_An", "Lin,WeMan");
@@ -148,6 +152,7 @@ public abstract class Scene
         hero.AddComponent<CharacterController>();
         hero.AddComponent<ZheDieT>().Mc0 = hero;
         hero.AddComponent<Camera0FX>();
+        foreach (var n in new[] { "MC_Name_An", "BaoCun", "Canvas", "Mc", "CaoZ_0", "HeiBJ" }) Add<BaoCun>(n);
         return hero;
     }
 }
