@@ -51,7 +51,7 @@ public class Button_HuiBU : MonoBehaviour
             {
 
 
-                GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "$" + TuB.gameObject.name + "^" + TuB.gameObject.transform.position + "^" + TuB.gameObject.transform.rotation + "^" + TuB.gameObject.transform.localScale + "^" + TuB.gameObject.active + "^";
+                GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "$" + TuB.gameObject.name + "^" + TuB.gameObject.transform.position.ToString("G9") + "^" + TuB.gameObject.transform.rotation.ToString("G9") + "^" + TuB.gameObject.transform.localScale.ToString("G9") + "^" + TuB.gameObject.active + "^";
 
 
                 USB01++;
@@ -122,8 +122,8 @@ public class Button_HuiBU : MonoBehaviour
             XuanZ.StopFK();
 
 
-            // The count drops here, so Load_Bu2 and SCBC read the snapshot index one lower than
-            // the one parsed above.
+            // The count drops here and PlayFK raises it again when the turn back ends, so Load_Bu2
+            // and SCBC read the snapshot parsed above.
             XuanZ.XZ_nub--;
         }
 

@@ -261,8 +261,8 @@ public class MapTests : Scene
         Make("DT/X1").transform.position = new Vector3(1, 2, 0);
         Tagged("DT/3^#1", "JQTextJH");
         hb.BaoC_Bu();
-        Assert.StartsWith("#0$X1^(1.0, 2.0, 0.0)^(0.0, 0.0, 0.0, 1.0)^(1.0, 1.0, 1.0)^True^$X2^", hb.TB_Text.text);
-        Assert.EndsWith("$MC^(0.0, 0.0, 0.0)^(0.0, 0.0, 0.0, 1.0)^(1.0, 1.0, 1.0)^True^@9%0%%3%", hb.TB_Text.text);
+        Assert.StartsWith("#0$X1^(1, 2, 0)^(0, 0, 0, 1)^(1, 1, 1)^True^$X2^", hb.TB_Text.text);
+        Assert.EndsWith("$MC^(0, 0, 0)^(0, 0, 0, 1)^(1, 1, 1)^True^@9%0%%3%", hb.TB_Text.text);
         XuanZ.XQ();
         Host.Run(1.3f);
         hb.BaoC_Bu();
@@ -291,6 +291,16 @@ public class MapTests : Scene
         Assert.Equal(0, xz.transform.eulerAngles.z, 3);
         Assert.Equal("(1.0, 2.0, 0.0)", Make("DT/X1").transform.position.ToString());
         Assert.Equal("0", Text("XZNub"));
+        // Values that are not round come back as they were saved.
+        var x2 = Make("DT/X2").transform;
+        (x2.position, x2.rotation) = (new Vector3(1.25f, 0, 0), Quaternion.Euler(0, 0, 45));
+        hb.BaoC_Bu();
+        XuanZ.XQ();
+        Host.Run(1.3f);
+        hb.Load_Bu();
+        Host.Run(1.3f);
+        Assert.Equal(1.25f, x2.position.x, 4);
+        Assert.Equal(45, x2.eulerAngles.z, 4);
         Assert.Equal("", hb.TB_Text.text);
     }
 
