@@ -69,8 +69,8 @@ public class WP_C : MonoBehaviour
     /// <param name="WP_Name"></param>
     public static void WP_HD(string WP_Name)      //Hun搭物品
     {
-        // A substring match, so a name contained in another stored name counts as already present.
-        if (GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.IndexOf(WP_Name) == -1)         //新物品
+        // The name is matched between its commas, so a name inside another one is not taken for it.
+        if (GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.IndexOf("," + WP_Name + ",") == -1)         //新物品
         {
 
             // Subtracting -1 adds one to the stored item count, which also becomes the new entry's
@@ -83,18 +83,18 @@ public class WP_C : MonoBehaviour
         }
         else        //旧物品
         {
-            string a = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name }, StringSplitOptions.None)[0];
+            string a = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name + "," }, StringSplitOptions.None)[0];
 
-            string b = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name }, StringSplitOptions.None)[1];
+            string b = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name + "," }, StringSplitOptions.None)[1];
 
             // Only one character after '&' is taken, so this index reading holds only for
             // single-digit indices.
             string c = a.Substring(a.LastIndexOf('&') + 1, 1);
 
-            string d = b.Substring(b.IndexOf("\n"), b.LastIndexOf("\n") - 1);
+            string d = b.Substring(b.IndexOf("\n"));
 
-            // The count is the text between "Name," and the next newline.
-            string e = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { WP_Name + "," }, StringSplitOptions.None)[1].Split(new string[] { "\n" }, StringSplitOptions.None)[0];
+            // The count is the text between ",Name," and the next newline.
+            string e = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name + "," }, StringSplitOptions.None)[1].Split(new string[] { "\n" }, StringSplitOptions.None)[0];
             // Rebuilds the text around the item with its count raised by one, keeping the text
             // after the entry.
             GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text = a + "," + WP_Name + "," + ((float.Parse(e) + 1) + d);
@@ -115,13 +115,13 @@ public class WP_C : MonoBehaviour
 
 
         // Nothing is removed when the name is absent, but the panel is still refreshed below.
-        if (GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.IndexOf(WP_Name) != -1)     //有
+        if (GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.IndexOf("," + WP_Name + ",") != -1)     //有
         {
-            string a = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name }, StringSplitOptions.None)[0];
-            string b = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name }, StringSplitOptions.None)[1];
-            string c = a.Substring(a.LastIndexOf('&') + 1, 1);
-            string d = b.Substring(b.IndexOf("\n"), b.LastIndexOf("\n") - 1);
-            string e = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { WP_Name + "," }, StringSplitOptions.None)[1].Split(new string[] { "\n" }, StringSplitOptions.None)[0];
+            string a = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name + "," }, StringSplitOptions.None)[0];
+            string b = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name + "," }, StringSplitOptions.None)[1];
+            string c = a.Substring(a.LastIndexOf('&') + 1);
+            string d = b.Substring(b.IndexOf("\n"));
+            string e = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name + "," }, StringSplitOptions.None)[1].Split(new string[] { "\n" }, StringSplitOptions.None)[0];
             // Items with more than one left only lose one from their count; the entry stays in
             // place.
             if (float.Parse(e) > 1)
@@ -131,13 +131,13 @@ public class WP_C : MonoBehaviour
                 // The last entry drops out: the text before it is kept and every later entry is
                 // renumbered into G.
                 string FF = a.Substring(0, a.LastIndexOf("\n"));
-                string FF2 = d.Substring(1, b.LastIndexOf("\n") - 2);
+                string FF2 = d.Substring(1);
                 string G = "";
                 // Later entries get indices starting from the removed one's index, so the indices
                 // stay contiguous.
                 for (int aa = (int)float.Parse(c); aa < (int)float.Parse(GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text); aa++)
                 {
-                    G = G + "&" + aa + FF2.Substring(FF2.IndexOf(","), (FF2.IndexOf("\n") - 1));
+                    G = G + "&" + aa + FF2.Substring(FF2.IndexOf(","), (FF2.IndexOf("\n") + 1 - FF2.IndexOf(",")));
                     FF2 = FF2.Substring(FF2.IndexOf("\n") + 1, FF2.LastIndexOf("\n") - FF2.IndexOf("\n"));
                 }
                 GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text = FF + "\n" + G;

@@ -247,6 +247,16 @@ public class AdventureTests : Scene
         WP_C.WP_CC("Kiwi");
         Assert.Equal(("BeiBao\n&1,Plum,1\n", "1"), (Text("BaoCun/BeiBao"), Text("BaoCun/BeiBao/BeiBao_Nub")));
         Assert.Equal(("Plum", ""), (Text("WP_1/C1"), Text("WP_2/C1")));
+
+        // Names inside other names, counts and indices of two digits.
+        foreach (var n in new[] { "Apple2", "PineApple", "Apple", "Apple" }) WP_C.WP_HD(n);
+        Assert.Equal("BeiBao\n&1,Plum,1\n&2,Apple2,1\n&3,PineApple,1\n&4,Apple,2\n", Text("BaoCun/BeiBao"));
+        for (int i = 5; i <= 11; i++) WP_C.WP_HD("F" + i);
+        for (int i = 0; i < 9; i++) WP_C.WP_HD("Apple");
+        WP_C.WP_CC("Apple");
+        WP_C.WP_CC("F10");
+        Assert.EndsWith("&3,PineApple,1\n&4,Apple,10\n&5,F5,1\n&6,F6,1\n&7,F7,1\n&8,F8,1\n&9,F9,1\n&10,F11,1\n", Text("BaoCun/BeiBao"));
+        Assert.Equal("10", Text("BaoCun/BeiBao/BeiBao_Nub"));
     }
 
     // A6: a quest trigger fills the panel, pickups count up, the finished quest gives its reward.
