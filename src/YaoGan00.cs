@@ -58,13 +58,13 @@ public class YaoGan00 : MonoBehaviour
             }
             else
             {
-                // Outside the radius, each axis becomes 60 * offset² / c with the offset's sign.
-                // For a drag 80 right and 0 up, c = 6400, so x = 60. For 100 right and 100 up, c =
-                // 20000, so the knob lands at (30, 30).
+                // Outside the radius, the knob stays on it in the drag's direction: 60 * offset /
+                // √c on each axis. For a drag 80 right and 0 up, x = 60 and y = 0. For 100 right
+                // and 100 up, the knob lands at (42.4, 42.4).
                 transform.position = new Vector2(
-              60 / c * cz * cz * (cz / Mathf.Abs(cz))
+              60 / Mathf.Sqrt(c) * cz
               + transform.parent.position.x,
-              60 / c * xd * xd * (xd / Mathf.Abs(xd))
+              60 / Mathf.Sqrt(c) * xd
               + transform.parent.position.y
               );
             }
@@ -99,8 +99,8 @@ public class YaoGan00 : MonoBehaviour
     bool IsStart;
     float LastTime;
     /// <summary>
-    /// A release is ignored while LastTime is 0, which means no press was recorded or the timeout
-    /// has already cleared it.
+    /// A release ends a drag that is going, also one held past the Ping timeout, which clears
+    /// IsStart and LastTime only.
     /// </summary>
     public void LongPress(bool bStart)
     {
@@ -112,7 +112,7 @@ public class YaoGan00 : MonoBehaviour
         }
         else
         {
-            if (LastTime != 0)
+            if (ChangAn == "长按开始")
             {
                 LastTime = 0;
                 ChangAn = "";
@@ -189,14 +189,14 @@ public class YaoGan00 : MonoBehaviour
                 Mc0_2.Play("run");
                 SC_QIQTX();
             }
-            if (Shu == "S")
+            if (Shu == "S" && JiaoD != 0 && JiaoD != -90f)
             {
                 QIQ1++;
                 Mc0_1.Play("run");
                 Mc0_2.Play("run");
                 SC_QIQTX();
             }
-            if (Shu == "W")
+            if (Shu == "W" && JiaoD != 0 && JiaoD != -90f)
             {
                 QIQ1++;
                 Mc0_1.Play("run");
@@ -206,7 +206,7 @@ public class YaoGan00 : MonoBehaviour
         }
 
         //J键  跳跃
-        if (Shu == "J" || Input.GetKeyDown(KeyCode.Space))
+        if (Shu == "J" || (Shu == "" && Input.GetKeyDown(KeyCode.Space)))
         {
             // JumpJC.JumpCc is decremented only while positive, so it never drops below 0 here.
             JumpJT = 1f;
@@ -218,20 +218,20 @@ public class YaoGan00 : MonoBehaviour
             }
         }
         //K键 蹲
-        if (Shu == "K" || Input.GetKeyDown(KeyCode.K))
+        if (Shu == "K" || (Shu == "" && Input.GetKeyDown(KeyCode.K)))
         {
             Mc0_1.Play("Dun");
             Mc0.transform.Translate(Vector3.down * moveSpeed * 2 * Time.deltaTime);
             SC_QIQTX();
         }
         //垂直面操作
-        if (Input.GetKeyDown(KeyCode.E))
+        if (Shu == "" && Input.GetKeyDown(KeyCode.E))
         {
             // down 90
             UPDOWN_90();
         }
 
-        if (Input.GetKeyDown(KeyCode.Q))
+        if (Shu == "" && Input.GetKeyDown(KeyCode.Q))
         {
             // 90  down
             UPDOWN_0();

@@ -137,6 +137,7 @@ namespace UnityEngine
     {
         internal const float Deg2Rad = (float)(Math.PI / 180), Rad2Deg = (float)(180 / Math.PI);
         public static float Abs(float f) => Math.Abs(f);
+        public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static int Min(int a, int b) => Math.Min(a, b);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
         public static float PingPong(float t, float length)

@@ -113,12 +113,20 @@ public class AdventureTests : Scene
         stick.UPDOWN_0();
         Assert.Equal((0f, true, "0"), (YaoGan00.JiaoD, stick.CJ90_0.activeSelf, stick.An1.state));
 
+        // The knob stays on its radius, a key acts once a frame, a release after the timeout ends the drag.
+        Host.Frame();
+        stick.Ping = 1;
         stick.LongPress(true);
-        Host.SetMouse(new Vector3(200, 200, 0));
-        var x = hero.transform.position.x;
+        Host.SetMouse(new Vector3(200, 100, 0));
+        Host.PressKey(KeyCode.E);
         stick.Update222();
-        Assert.Equal("(130.0, 130.0, 0.0)", stick.transform.position.ToString());
-        Assert.True(hero.transform.position.x > x);
+        Assert.Equal(("(160.0, 100.0, 0.0)", -45f), (stick.transform.position.ToString(), YaoGan00.JiaoD));
+        Host.SetMouse(new Vector3(200, 200, 0));
+        Host.Run(1.1f);
+        var x = hero.transform.position;
+        stick.Update222();
+        Assert.Equal("(142.4, 142.4, 0.0)", stick.transform.position.ToString());
+        Assert.NotEqual(x, hero.transform.position);
         stick.LongPress(false);
         Assert.Equal("(100.0, 100.0, 0.0)", stick.transform.position.ToString());
     }
