@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class QX_Bianse : MonoBehaviour
 {
+    float PayF_0 = 0;//本方块已执行的重力请求
     // Start is called before the first frame update
     void Start()
     {
@@ -11,16 +12,16 @@ public class QX_Bianse : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // PayF is a one-shot gravity request: 1 enables, -1 disables. It is consumed after the
-        // first handler that sees it, so with several QX_Bianse objects only one switches.
-        if (XuanZ.PayF!=0){
+        // PayF is a gravity request: 1 enables, -1 disables. Each QX_Bianse object carries out a
+        // request once and remembers it in PayF_0, so every such object switches.
+        if (XuanZ.PayF!=PayF_0){
             if (XuanZ.PayF==1){
                 transform.gameObject.GetComponent<Rigidbody>().useGravity=true;
-                XuanZ.PayF=0;
+                PayF_0=XuanZ.PayF;
             }else
             if (XuanZ.PayF==-1){
                 transform.gameObject.GetComponent<Rigidbody>().useGravity=false;
-                XuanZ.PayF=0;
+                PayF_0=XuanZ.PayF;
             }
 
         }

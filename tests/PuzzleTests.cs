@@ -87,12 +87,15 @@ public class PuzzleTests : Scene
         Assert.Single(Make("DT").transform.Cast<Transform>(), t => t.name == "QIQ2");
 
         var bs = Tagged("DT/QXB", "QX_1");
-        bs.AddComponent<QX_Bianse>();
-        bs.AddComponent<Rigidbody>();
+        var bs2 = Tagged("DT/QXB2", "QX_1");
+        foreach (var b in new[] { bs, bs2 })
+        {
+            b.AddComponent<QX_Bianse>();
+            b.AddComponent<Rigidbody>();
+        }
         XuanZ.PayF = -1;
         Host.Frame();
-        Assert.False(bs.GetComponent<Rigidbody>().useGravity);
-        Assert.Equal(0, XuanZ.PayF);
+        Assert.False(bs.GetComponent<Rigidbody>().useGravity || bs2.GetComponent<Rigidbody>().useGravity);
         bs.SendMessage("OnCollisionEnter", new Collision(Tagged("DT/QX2", "QX_2")));
         Assert.True(bs.activeSelf);
         bs.SendMessage("OnCollisionEnter", new Collision(Tagged("DT/QX3", "QX_3")));
