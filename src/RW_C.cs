@@ -5,9 +5,9 @@ public class RW_C : MonoBehaviour
     public static float RW_Nub=0;
     public static string RW_name="";
     /// <summary>
-    /// Static initialiser loads the prefab when the class is first touched.
+    /// The trigger prefab, loaded by SCJH_SC: the engine forbids loading while it constructs a component.
     /// </summary>
-    public static GameObject NEWGame =Resources.Load("1#1", typeof(GameObject))as GameObject;
+    public static GameObject NEWGame;
     // Start is called before the first frame update
     void Start()
     {
@@ -110,6 +110,7 @@ public class RW_C : MonoBehaviour
     }
      public static void SCJH_SC(string name,string tag) {
         GameObject a = GameObject.Find("Mc/Mc0");
+        NEWGame = Resources.Load("1#1", typeof(GameObject))as GameObject;
         // New trigger objects copy Mc/Mc0's position; the name and tag carry the trigger id.
         GameObject b = GameObject.Instantiate(NEWGame, a.transform.position, a.transform.rotation);
         b.name = name;
