@@ -54,6 +54,7 @@ public class DuiHuaK : MonoBehaviour
         string first = juqtext.Split(',')[(int)(float.Parse(juqtext.Split(',')[3]))].Split('@')[0];
 
         cs = 0;
+        Timer = 0;
         // Field 3 picks the portrait field (1 or 2) that names the speaker. "主角" shows the
         // player's name instead.
         if (first != "主角")

@@ -22,6 +22,6 @@ public class KB_TX : MonoBehaviour
     {
         // UP_nub and R_nub are static, so this flips the drift of every live instance.
         UP_nub = -UP_nub;
-        R_nub = -UP_nub;
+        R_nub = -R_nub;
     }
 }

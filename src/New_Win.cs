@@ -97,15 +97,15 @@ public class New_Win : MonoBehaviour
         BCJC = "";
     }
     /// <summary>
-    /// Inserts c2 right after the first occurrence of c1, unless c2 already appears anywhere after
-    /// it.
+    /// Inserts c2 right after the first occurrence of c1, unless c2 already appears in that record
+    /// after it.
     /// </summary>
     public void CX_CF(string c1,string c2)
     {
         if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf(c1) != -1)
         {
             string[] MM = GameObject.Find("BaoC_XX").GetComponent<Text>().text.Split(new string[] { c1 }, System.StringSplitOptions.None);
-            if (MM[1].IndexOf(c2) == -1)
+            if (MM[1].Split('^')[0].IndexOf(c2) == -1)
             {
                 GameObject.Find("BaoC_XX").GetComponent<Text>().text = MM[0] + c1 + c2 + MM[1];
             }
