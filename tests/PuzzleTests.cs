@@ -294,6 +294,7 @@ public class MapTests : Scene
         Assert.Equal(0, xz.transform.eulerAngles.z, 3);
         Assert.Equal("(1.0, 2.0, 0.0)", Make("DT/X1").transform.position.ToString());
         Assert.Equal("0", Text("XZNub"));
+        Assert.Equal("", hb.TB_Text.text);
         // Values that are not round come back as they were saved.
         var x2 = Make("DT/X2").transform;
         (x2.position, x2.rotation) = (new Vector3(1.25f, 0, 0), Quaternion.Euler(0, 0, 45));
@@ -304,7 +305,6 @@ public class MapTests : Scene
         Host.Run(1.3f);
         Assert.Equal(1.25f, x2.position.x, 4);
         Assert.Equal(45, x2.eulerAngles.z, 4);
-        Assert.Equal("", hb.TB_Text.text);
     }
 
     // P6: the Kuan frame of the hearts the count still earns (thresholds 1, 2, 4).
