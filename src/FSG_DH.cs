@@ -10,8 +10,8 @@ public class FSG_DH : MonoBehaviour
   /// </summary>
   private void Start()
   {
-    (this.gameObject.GetComponent<Animator>() as Animator).Play(((Object) (this.gameObject.GetComponent<Animator>() as Animator).GetCurrentAnimatorClipInfo(0)[0].clip).name, 0, this.BFB);
-    (this.gameObject.GetComponent<Animator>() as Animator).speed = this.speed;
+    this.gameObject.GetComponent<Animator>().Play(this.gameObject.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0)[0].clip.name, 0, this.BFB);
+    this.gameObject.GetComponent<Animator>().speed = this.speed;
   }
 
   private void Update()

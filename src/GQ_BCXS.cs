@@ -26,61 +26,61 @@ public class GQ_BCXS : MonoBehaviour
     foreach (Transform tr in this.transform)
     {
       // Only names containing '-' count, and the prefix of the last such child wins.
-      if (((Object) tr.gameObject).name.IndexOf("-") != -1)
+      if (tr.gameObject.name.IndexOf("-") != -1)
       {
-        GQ_OneN = ((Object) tr.gameObject).name.Split('-')[0];
+        GQ_OneN = tr.gameObject.name.Split('-')[0];
         ++GQ_N;
       }
     }
   }
   public void CS01()
   {
-    if ((Object) GameObject.Find("Old_SM") && GameObject.Find("Old_SM").GetComponent<Text>().text != "")
+    if (GameObject.Find("Old_SM") && GameObject.Find("Old_SM").GetComponent<Text>().text != "")
     {
       // The first comma field of Old_SM names a child of "<prefix>-11" that CJ/ZMC jumps to. This
       // is skipped in scene SM4.
-      if (SceneManager.GetActiveScene().name != "SM4" && (Object) GameObject.Find(GQ_OneN + "-11") && (Object) GameObject.Find(GQ_OneN + "-11").transform.Find(GameObject.Find("Old_SM").GetComponent<Text>().text.Split(',')[0]))
-        GameObject.Find("CJ/ZMC").transform.position = ((Component) GameObject.Find(GQ_OneN + "-11").transform.Find(GameObject.Find("Old_SM").GetComponent<Text>().text.Split(',')[0])).transform.position;
+      if (SceneManager.GetActiveScene().name != "SM4" && GameObject.Find(GQ_OneN + "-11") && GameObject.Find(GQ_OneN + "-11").transform.Find(GameObject.Find("Old_SM").GetComponent<Text>().text.Split(',')[0]))
+        GameObject.Find("CJ/ZMC").transform.position = GameObject.Find(GQ_OneN + "-11").transform.Find(GameObject.Find("Old_SM").GetComponent<Text>().text.Split(',')[0]).transform.position;
     }
   }
   public void GQ_False()
   {
     // Children must be numbered 1 to GQ_N with no gap, or Find returns null.
-    for (int index = 1; (double) index <= (double) GQ_N; ++index)
-      ((Component) this.transform.Find(GQ_OneN + "-" + (object) index)).gameObject.SetActive(false);
+    for (int index = 1; index <= GQ_N; ++index)
+      this.transform.Find(GQ_OneN + "-" + index).gameObject.SetActive(false);
   }
 
   private void Update()
   {
     // Du_Ok and Game are one-shot requests. Resetting Game to 2 marks it idle.
-    if ((double) GQ_BCXS.Du_Ok == 1.0)
+    if (Du_Ok == 1)
     {
-      GQ_BCXS.Du_Ok = 0.0f;
+      Du_Ok = 0.0f;
       this.Du();
     }
-    if ((double) GQ_BCXS.Game == 0.0)
+    if (Game == 0)
     {
-      GQ_BCXS.Game = 2f;
+      Game = 2f;
       this.Invoke("GQ_False", 0.5f);
     }
-    if ((double) GQ_BCXS.Game == 1.0)
+    if (Game == 1)
     {
-      GQ_BCXS.Game = 2f;
-      for (int index = 1; (double) index <= (double) GQ_BCXS.GQ_N; ++index)
+      Game = 2f;
+      for (int index = 1; index <= GQ_N; ++index)
       {
         // "^prefix-n" marks a stage unlocked. "%A", "%AB" and "%ABC" after it light one to three
         // stars.
-        if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_BCXS.GQ_OneN + "-" + (object) index) != -1)
+        if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_OneN + "-" + index) != -1)
         {
-          ((Component) this.transform.Find(GQ_BCXS.GQ_OneN + "-" + (object) index)).gameObject.SetActive(true);
-          if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_BCXS.GQ_OneN + "-" + (object) index + "%A") != -1)
+          this.transform.Find(GQ_OneN + "-" + index).gameObject.SetActive(true);
+          if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_OneN + "-" + index + "%A") != -1)
           {
-            ((Component) this.transform.Find(GQ_BCXS.GQ_OneN + "-" + (object) index + "/GQUI/XIN-1")).gameObject.SetActive(true);
-            if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_BCXS.GQ_OneN + "-" + (object) index + "%AB") != -1)
+            this.transform.Find(GQ_OneN + "-" + index + "/GQUI/XIN-1").gameObject.SetActive(true);
+            if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_OneN + "-" + index + "%AB") != -1)
             {
-              ((Component) this.transform.Find(GQ_BCXS.GQ_OneN + "-" + (object) index + "/GQUI/XIN-2")).gameObject.SetActive(true);
-              if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_BCXS.GQ_OneN + "-" + (object) index + "%ABC") != -1)
-                ((Component) this.transform.Find(GQ_BCXS.GQ_OneN + "-" + (object) index + "/GQUI/XIN-3")).gameObject.SetActive(true);
+              this.transform.Find(GQ_OneN + "-" + index + "/GQUI/XIN-2").gameObject.SetActive(true);
+              if (GameObject.Find("BaoC_XX").GetComponent<Text>().text.IndexOf("^" + GQ_OneN + "-" + index + "%ABC") != -1)
+                this.transform.Find(GQ_OneN + "-" + index + "/GQUI/XIN-3").gameObject.SetActive(true);
             }
           }
         }

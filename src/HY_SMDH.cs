@@ -10,28 +10,28 @@ public class HY_SMDH : MonoBehaviour
   private void Start()
   {
         // Integer division makes Random.Range(0, 20) / 10 either 0 or 1, so Speed is 1 or 2.
-        this.Speed = (float) (Random.Range(0, 20) / 10) + 1f;
-        (this.GetComponent<Animation>() as Animation)["SM"].speed = this.Speed;
+        this.Speed = Random.Range(0, 20) / 10 + 1f;
+        this.GetComponent<Animation>()["SM"].speed = this.Speed;
   }
 
   private void Update()
   {
     // Above y 30 it wraps back to y -5, with z pinned to 10.
-    if ((double) this.transform.localPosition.y > 30.0)
+    if (this.transform.localPosition.y > 30)
       this.transform.localPosition = new Vector3(this.transform.localPosition.x, -5f, 10f);
     // Horizontal drift reverses outside x -3 to 48.
-    if ((double) this.transform.localPosition.x < -3.0)
+    if (this.transform.localPosition.x < -3)
       this.N_x = 1f;
-    if ((double) this.transform.localPosition.x > 48.0)
+    if (this.transform.localPosition.x > 48)
       this.N_x = -1f;
     this.transform.position = new Vector3(this.transform.position.x + 0.003f * this.N_x, this.transform.position.y + this.N_y * this.Speed / 2f, 10f);
     // N1 holds one cycle: a fast rise for 0.67/Speed s, then a slow one for 0.83/Speed s. Each
     // cycle draws a drift of -1, 0 or 1.
-    if ((double) this.N1 != 0.0)
+    if (this.N1 != 0)
       return;
     this.N1 = 1f;
     this.Invoke("NewB", 0.67f / this.Speed);
-    this.N_x = (float) Random.Range(1, 4) - 2f;
+    this.N_x = Random.Range(1, 4) - 2f;
   }
 
   public void NewB()

@@ -7,7 +7,7 @@ public class HeiMu : MonoBehaviour
   /// </summary>
   private void Start()
   {
-    (this.GetComponent<Animator>() as Animator).Play("HeiBu02");
+    this.GetComponent<Animator>().Play("HeiBu02");
   }
 
   private void Update()

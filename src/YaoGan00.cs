@@ -351,10 +351,10 @@ public class YaoGan00 : MonoBehaviour
         if (Camera0FX.NewCJ == "WuP_JH")
         {
             // The part of Button_U before the first '#' is passed as the item key.
-            WP_C.WP_HD(Camera0FX.Button_U.Split(char.Parse("#"))[0]);
+            WP_C.WP_HD(Camera0FX.Button_U.Split('#')[0]);
             GameObject.Find(Camera0FX.Button_U).SetActive(false);
             GameObject.Find("CaoZ_0/Button_U").SetActive(false);
-            WP_C.JH_WP2(Camera0FX.Button_U.Split(char.Parse("#"))[0]);
+            WP_C.JH_WP2(Camera0FX.Button_U.Split('#')[0]);
             WP_C.WP_JC(1f);
             RW_C.RW_JC();
             JumpJC.QIQ1_JH = 1f;
@@ -452,7 +452,7 @@ public class YaoGan00 : MonoBehaviour
     {
         if (QIQ1 > 0f)
         {
-            GameObject qiq = Instantiate(QIQ0, Mc0.transform.position, Mc0.transform.rotation) as GameObject;
+            GameObject qiq = Instantiate(QIQ0, Mc0.transform.position, Mc0.transform.rotation);
             // Lays the trail flat with a 90° X turn and doubles its size.
             qiq.transform.localEulerAngles = new Vector3(90f, 0, 0);
             qiq.transform.localScale = new Vector3(2f, 2f, 2f);
