@@ -27,19 +27,9 @@ public class Button_HuiBU : MonoBehaviour
     public void BaoC_Bu()
     {
 
-        float XZ_nubP = XuanZ.XZ_nub;
-
-        float Jiao_Pa2 = XuanZ.Jiao;
-
-        string J_Text = XuanZ.Jiao_N;
-
-
-        UnityEngine.UI.Text Text01 = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>();
-
-
         // A new snapshot starts with '#' and its number. Each object then adds
         // "$name^(pos)^(rot)^(scale)^active^", and the tail "@count%angle%name%floor%" follows.
-        GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = Text01.text + "#" + XZ_nubP;
+        GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "#" + XuanZ.XZ_nub;
 
 
         Transform Fu01 = GameObject.Find("DT").transform;
@@ -58,7 +48,7 @@ public class Button_HuiBU : MonoBehaviour
             }
         }
 
-        GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "@" + USB01 + "%" + Jiao_Pa2 + "%" + J_Text + "%" + (QX_Pen.MC_nub) + "%";
+        GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "@" + USB01 + "%" + XuanZ.Jiao + "%" + XuanZ.Jiao_N + "%" + QX_Pen.MC_nub + "%";
 
     }
 

@@ -185,8 +185,7 @@ public class DuiHuaK : MonoBehaviour
         string juqtext = GameObject.Find("JuQText").GetComponent<Text>().text.Split(new string[] { GameObject.Find("DuiHua").GetComponent<Text>().text }, StringSplitOptions.None)[1].Split(new string[] { "\n" }, StringSplitOptions.None)[0];
         for (int i = 1; i <= float.Parse(juqtext.Split(',')[5].Split('&')[0]); i++)
         {
-            String aa = "Button_D" + i;
-            Destroy(GameObject.Find("DuiHuaK/" + aa));
+            Destroy(GameObject.Find("DuiHuaK/Button_D" + i));
         }
     }
     //对话更新文本

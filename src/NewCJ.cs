@@ -129,9 +129,6 @@ public class NewCJ : MonoBehaviour
             // 当前地图物品的集合
             string KQ_Name = da.Split(new string[] { scene.name + "&" }, System.StringSplitOptions.None)[1].Split('&')[0];
 
-            // 物品数字
-            int a = 1;
-
             // 物品集合长度
             while (KQ_Name.IndexOf(",") != -1)
             {
@@ -139,7 +136,6 @@ public class NewCJ : MonoBehaviour
                 GameObject.Find(KQ_Name.Split(',')[0]).gameObject.SetActive(false);
                 // Cuts the string after the first occurrence of the name plus comma.
                 KQ_Name = KQ_Name.Split(new string[] { KQ_Name.Split(',')[0] + "," }, System.StringSplitOptions.None)[1];
-                a++;
             }
         }
         // 剧情复制
@@ -150,16 +146,12 @@ public class NewCJ : MonoBehaviour
             // 当前地图剧情的集合
             string KQ_Name = da2.Split(new string[] { scene.name + "&" }, System.StringSplitOptions.None)[1].Split('&')[0];
 
-            // 当前地图剧情数字
-            int a = 1;
-
             // 剧情集合长度
             while (KQ_Name.IndexOf(",") != -1)
             {
                 // 剧情减少
                 GameObject.Find("ChuFa").transform.Find(KQ_Name.Split(',')[0]).gameObject.SetActive(false);
                 KQ_Name = KQ_Name.Split(new string[] { KQ_Name.Split(',')[0] + "," }, System.StringSplitOptions.None)[1];
-                a++;
             }
         }
     }

@@ -87,10 +87,6 @@ public class WP_C : MonoBehaviour
 
             string b = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.Split(new string[] { "," + WP_Name + "," }, StringSplitOptions.None)[1];
 
-            // Only one character after '&' is taken, so this index reading holds only for
-            // single-digit indices.
-            string c = a.Substring(a.LastIndexOf('&') + 1, 1);
-
             string d = b.Substring(b.IndexOf("\n"));
 
             // The count is the text between ",Name," and the next newline.
