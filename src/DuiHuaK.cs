@@ -210,8 +210,8 @@ public class DuiHuaK : MonoBehaviour
             }
             else if(GameObject.Find("DuiHuaK/DHText-1").GetComponent<Text>().text == GameObject.Find("DuiHuaK/DHText").GetComponent<Text>().text)
             {
-                // Subtracting -1 adds one to the number after '#', so "3^#4" becomes "3^#5".
-                GameObject.Find("DuiHua").GetComponent<Text>().text = GameObject.Find("DuiHua").GetComponent<Text>().text.Split('#')[0] + "#" + (float.Parse(GameObject.Find("DuiHua").GetComponent<Text>().text.Split('#')[1]) - -1);
+                // One is added to the number after '#', so "3^#4" becomes "3^#5".
+                GameObject.Find("DuiHua").GetComponent<Text>().text = GameObject.Find("DuiHua").GetComponent<Text>().text.Split('#')[0] + "#" + (float.Parse(GameObject.Find("DuiHua").GetComponent<Text>().text.Split('#')[1]) + 1);
                 DHText();
                 Timer = 0;
             }

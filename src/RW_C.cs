@@ -51,7 +51,7 @@ public class RW_C : MonoBehaviour
     }
     public static void RW_QK() {
         // Clears all four slots so slots unused by a shorter quest stay blank.
-        for (int i=1;i<4+1;i++){
+        for (int i=1;i<=4;i++){
             GameObject.Find("RW_K/RW_Kuan/RW_"+i+"/A1").GetComponent<UnityEngine.UI.Text>().text="";
             GameObject.Find("RW_K/RW_Kuan/RW_"+i+"/B1").GetComponent<UnityEngine.UI.Text>().text="";
             GameObject.Find("RW_K/RW_Kuan/RW_"+i+"/C1").GetComponent<UnityEngine.UI.Text>().text="";
@@ -62,7 +62,7 @@ public class RW_C : MonoBehaviour
    
     public static void RW_JC(){
         RW_WCS=0;
-        for (int i=1;i<4+1;i++){
+        for (int i=1;i<=4;i++){
             string A_nub=GameObject.Find("RW_K/RW_Kuan/RW_"+i+"/C1").GetComponent<UnityEngine.UI.Text>().text;
         // Inventory lines look like ",key,amount\n"; the amount is read up to the next newline, so
         // a last line without "\n" throws.

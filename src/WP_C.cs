@@ -20,7 +20,7 @@ public class WP_C : MonoBehaviour
 
             // Slot b goes to column b % 4 and row b / 4, so b = 5 lands one step right and one
             // step down; rows grow downward from the template's position.
-            ButtonYY.transform.position = new Vector3(WuPK_0.transform.position.x + ((b - ((b / 4) * 4)) * WuPK_0_JL), WuPK_0.transform.position.y - ((b / 4)) * WuPK_0_JL, WuPK_0.transform.position.z);     //克隆体位置改变
+            ButtonYY.transform.position = new Vector3(WuPK_0.transform.position.x + (b % 4) * WuPK_0_JL, WuPK_0.transform.position.y - (b / 4) * WuPK_0_JL, WuPK_0.transform.position.z);     //克隆体位置改变
             // Names run WP_1 to WP_16; WP_JC and WP_NR find slots by these names, so renaming
             // breaks them.
             ButtonYY.name = "WP_" + a;      //名字改变
@@ -73,9 +73,8 @@ public class WP_C : MonoBehaviour
         if (GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text.IndexOf("," + WP_Name + ",") == -1)         //新物品
         {
 
-            // Subtracting -1 adds one to the stored item count, which also becomes the new entry's
-            // index.
-            GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text = (float.Parse(GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text) - ((-1) * 1)).ToString();
+            // The stored item count goes up by one, and the new count is also the new entry's index.
+            GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text = (float.Parse(GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text) + 1).ToString();
             Text XText = GameObject.Find("BaoCun/BeiBao").GetComponent<Text>();
             // Each bag entry is "&index,name,count" ending in a newline, and new items always go
             // at the end.
@@ -139,7 +138,7 @@ public class WP_C : MonoBehaviour
                 GameObject.Find("BaoCun/BeiBao").GetComponent<Text>().text = FF + "\n" + G;
                 // The stored count falls by one after the entry is gone, matching the renumbered
                 // list.
-                GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text = (float.Parse(GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text) - ((1) * 1)).ToString();
+                GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text = (float.Parse(GameObject.Find("BaoCun/BeiBao/BeiBao_Nub").GetComponent<Text>().text) - 1).ToString();
             }
         }
         WP_JC(1);

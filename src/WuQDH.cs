@@ -28,7 +28,7 @@ public class WuQDH : MonoBehaviour
     {
         //图片闪烁
         if (GetComponent<SpriteRenderer>().color.a > this_A_max) ZF_Nub = -1;
-        else if (GetComponent<SpriteRenderer>().color.a < 1 / 1000f) ZF_Nub = 1;
+        else if (GetComponent<SpriteRenderer>().color.a < 0.001f) ZF_Nub = 1;
         // Alpha steps by Speed_A each frame with no deltaTime, so the blink speed follows the
         // frame rate.
         GetComponent<SpriteRenderer>().color = new Color

@@ -232,7 +232,7 @@ public class XuanZ : MonoBehaviour
         // At angle 0 this shows the same Cube360 floor as the step above, and it throws if that
         // object is missing.
         if (Jiao == 0)
-            GameObject.Find("DT").transform.Find("Cube360" + "/XiaF").gameObject.SetActive(true);
+            GameObject.Find("DT").transform.Find("Cube360/XiaF").gameObject.SetActive(true);
         StopFK();
         XZ_jump_off();
     }
