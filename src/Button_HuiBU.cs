@@ -33,7 +33,7 @@ public class Button_HuiBU : MonoBehaviour
 
 
         Transform Fu01 = GameObject.Find("DT").transform;
-        int USB01 = 0;
+        int BC_nub = 0;
         foreach (Transform TuB in Fu01)
         {
             // Objects tagged JQTextJH are not saved.
@@ -44,11 +44,11 @@ public class Button_HuiBU : MonoBehaviour
                 GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "$" + TuB.gameObject.name + "^" + TuB.gameObject.transform.position.ToString("G9") + "^" + TuB.gameObject.transform.rotation.ToString("G9") + "^" + TuB.gameObject.transform.localScale.ToString("G9") + "^" + TuB.gameObject.active + "^";
 
 
-                USB01++;
+                BC_nub++;
             }
         }
 
-        GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "@" + USB01 + "%" + XuanZ.Jiao + "%" + XuanZ.Jiao_N + "%" + QX_Pen.MC_nub + "%";
+        GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text = GameObject.Find("Button_TB/TB_Text").GetComponent<UnityEngine.UI.Text>().text + "@" + BC_nub + "%" + XuanZ.Jiao + "%" + XuanZ.Jiao_N + "%" + QX_Pen.MC_nub + "%";
 
     }
 

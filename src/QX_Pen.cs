@@ -60,7 +60,6 @@ public class QX_Pen : MonoBehaviour
             if ((MC_nub=="1" && other.tag.Split('_')[1]=="2" )|| (MC_nub=="2" && other.tag.Split('_')[1]=="1" )){
                 float kuan=other.gameObject.transform.localScale.y;
                 float gao=other.gameObject.transform.localScale.x;
-                float sudu=XuanZ.Y_nub;
                 
                 
                 
