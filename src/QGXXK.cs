@@ -15,9 +15,9 @@ public class QGXXK : MonoBehaviour
         // as floats, so non-numeric text throws here.
         if (GameObject.Find("XZNub")&& GameObject.Find("XZ_Xin3") && GameObject.Find("XZ_Xin2")&&  GameObject.Find("XZ_Xin1")){
             
-            // Thresholds are checked from XZ_Xin3 down, so XZ_Xin3 must hold the largest value:
-            // the first threshold the count does not exceed wins. Example: count 12 with
-            // thresholds 10/15/20 lights only XZ_Xin3's Kuan.
+            // Thresholds are checked from XZ_Xin3 down and the first one the count does not exceed
+            // wins, so XZ_Xin3 holds the smallest value (three hearts, as in New_Win). Example:
+            // count 2 with thresholds 4/2/1 in XZ_Xin1/2/3 lights only XZ_Xin2's Kuan.
             if (float.Parse(GameObject.Find("XZNub").GetComponent<UnityEngine.UI.Text>().text)<= float.Parse(GameObject.Find("XZ_Xin3").GetComponent<UnityEngine.UI.Text>().text)){
                 GameObject.Find("XZ_Xin3").transform.Find("Kuan").gameObject.SetActive(true);
                 GameObject.Find("XZ_Xin2").transform.Find("Kuan").gameObject.SetActive(false);
