@@ -8,7 +8,7 @@ public class TitleTests : Scene
 {
     public TitleTests() : base("StarUI") { }
 
-    // A1: open the book, name a woman hero, turn the page into Game1-1.
+    // Open the book, name a woman hero, turn the page into Game1-1.
     [Fact]
     public void TitleBook()
     {
@@ -67,7 +67,7 @@ public class AdventureTests : Scene
         stick.QIQ0 = Make("Trail");
     }
 
-    // A2: walk, run, jump, crouch and turn the view with the buttons, the keys and the knob.
+    // Walk, run, jump, crouch and turn the view with the buttons, the keys and the knob.
     [Fact]
     public void WalksJumpsAndTurnsTheView()
     {
@@ -131,7 +131,7 @@ public class AdventureTests : Scene
         Assert.Equal("(100.0, 100.0, 0.0)", stick.transform.position.ToString());
     }
 
-    // A3: the camera stays in its box, a landing resets the jump count, a fall puts the hero back.
+    // The camera stays in its box, a landing resets the jump count, a fall puts the hero back.
     [Fact]
     public void LandsAndFollowsWithTheCamera()
     {
@@ -169,7 +169,7 @@ public class AdventureTests : Scene
         Assert.Equal(cam.x - 0.01f, jc.Camera.transform.position.x, 4);
     }
 
-    // A4: a WuTi touch while jumping snaps the hero to it along the axis the view hides.
+    // A WuTi touch while jumping snaps the hero to it along the axis the view hides.
     [Fact]
     public void SnapsInTheVerticalViews()
     {
@@ -193,7 +193,7 @@ public class AdventureTests : Scene
         stick.Button_U();
     }
 
-    // A5: items picked up with U fill the bag and its slots; a slot shows its item.
+    // Items picked up with U fill the bag and its slots; a slot shows its item.
     [Fact]
     public void PicksUpItems()
     {
@@ -267,7 +267,7 @@ public class AdventureTests : Scene
         Assert.Equal("10", Text("BaoCun/BeiBao/BeiBao_Nub"));
     }
 
-    // A6: a quest trigger fills the panel, pickups count up, the finished quest gives its reward.
+    // A quest trigger fills the panel, pickups count up, the finished quest gives its reward.
     [Fact]
     public void FinishesAQuest()
     {
@@ -307,7 +307,7 @@ public class AdventureTests : Scene
         return Make("DuiHua/DuiHuaK").GetComponent<DuiHuaK>();
     }
 
-    // A7: a talk reached by U at an NPC: speakers, portraits, typing, clicks, a choice; then a
+    // A talk reached by U at an NPC: speakers, portraits, typing, clicks, a choice; then a
     // story trigger.
     [Fact]
     public void TalksWithChoices()
@@ -374,7 +374,7 @@ public class AdventureTests : Scene
         Host.Frame();
     }
 
-    // A8: through portals Game1-1 → Game1-2 → Game1-1-1 → Game1-2; each load leaves only what
+    // Through portals Game1-1 → Game1-2 → Game1-1-1 → Game1-2; each load leaves only what
     // BaoCun keeps, the hero comes out at the portal back, and what was taken or seen in Game1-2
     // stays hidden.
     [Fact]
@@ -409,7 +409,7 @@ public class AdventureTests : Scene
         Assert.Equal(("", false, true), (Camera0FX.NewCJ, Make("CaoZ_0/Button_U").activeSelf, Make("TouYin").GetComponent<ShadowProjector>().enabled));
     }
 
-    // A9: "结" ends the story and loads StarUI, where the title book plays the ending.
+    // "结" ends the story and loads StarUI, where the title book plays the ending.
     [Fact]
     public void Endings()
     {
@@ -452,7 +452,7 @@ public class AdventureTests : Scene
         }
     }
 
-    // A10: a Player in the trigger plays the animation once, again after 1.55 s, or with the
+    // A Player in the trigger plays the animation once, again after 1.55 s, or with the
     // monologue 5-6.
     [Fact]
     public void TriggerAnimations()
@@ -486,7 +486,7 @@ public class AdventureTests : Scene
         Assert.Equal("5-6^#1", Text("DuiHua"));
     }
 
-    // A11: an untagged object inside the shadow zone receives shadows until it leaves.
+    // An untagged object inside the shadow zone receives shadows until it leaves.
     [Fact]
     public void Shadows()
     {

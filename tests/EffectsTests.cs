@@ -4,7 +4,7 @@ using Xunit;
 
 public class EffectsTests : Scene
 {
-    // E1: moving props after known frames.
+    // Moving props after known frames.
     [Fact]
     public void MovingProps()
     {
@@ -43,7 +43,7 @@ public class EffectsTests : Scene
         Assert.Equal(0.2f, wq.GetComponent<SpriteRenderer>().color.a, 3);
     }
 
-    // E2: colour and float lerps on the shared material; UV scroll and rotation matrices.
+    // Colour and float lerps on the shared material; UV scroll and rotation matrices.
     [Fact]
     public void MaterialAnimation()
     {
@@ -77,7 +77,7 @@ public class EffectsTests : Scene
         Assert.Equal(8f - 8f * 0.125f / 2, shared.GetFloat("_Power"), 4);
     }
 
-    // E3: animators started at an offset, at n/10 of a level node, or on a fixed state.
+    // Animators started at an offset, at n/10 of a level node, or on a fixed state.
     [Fact]
     public void AnimatorStarts()
     {
@@ -101,7 +101,7 @@ public class EffectsTests : Scene
         Assert.Equal("HeiBu02", State("Curtain"));
     }
 
-    // E4: bubbles and sparks drift and are gone after their lifetime.
+    // Bubbles and sparks drift and are gone after their lifetime.
     [Fact]
     public void ShortLivedEffects()
     {
@@ -127,7 +127,7 @@ public class EffectsTests : Scene
         Assert.False(GameObject.Find("Bubble") || GameObject.Find("Spark"));
     }
 
-    // E5: the world turns left and right in 90° steps; PN fixes one wall set after 2 s.
+    // The world turns left and right in 90° steps; PN fixes one wall set after 2 s.
     [Fact]
     public void WorldTurn()
     {
@@ -149,7 +149,7 @@ public class EffectsTests : Scene
         Assert.Equal((true, false, ~RigidbodyConstraints.FreezePositionY), (x.isKinematic, y.isKinematic, y.constraints));
     }
 
-    // E6: touches printed by DuoDianCM; ces2020 prints now and after a second.
+    // Touches printed by DuoDianCM; ces2020 prints now and after a second.
     [Fact]
     public void Prints()
     {

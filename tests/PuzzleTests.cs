@@ -37,7 +37,7 @@ public class PuzzleTests : Scene
         return Make("DT/MC");
     }
 
-    // P5: the pen changes colour at a QX pickup, wears down blocks of the other colour, fails on
+    // The pen changes colour at a QX pickup, wears down blocks of the other colour, fails on
     // a Guai and comes back from outside the box; the bubbles, QX_Bianse and JILU_MC beside it.
     [Fact]
     public void PenColourAndBlocks()
@@ -134,7 +134,7 @@ public class PuzzleTests : Scene
         Assert.Equal((0.99f, 1f), (fk.transform.localScale.x, fk.transform.localScale.y));
     }
 
-    // P3: XQ, key E and XQ2 turn DT over frames; blocks freeze during a turn and are released by axis.
+    // XQ, key E and XQ2 turn DT over frames; blocks freeze during a turn and are released by axis.
     [Fact]
     public void TurnsTheLevel()
     {
@@ -192,7 +192,7 @@ public class MapTests : Scene
         Host.Frame();
     }
 
-    // P1: a first press picks an entry, a second press on it runs it.
+    // A first press picks an entry, a second press on it runs it.
     [Fact]
     public void TitleMenu()
     {
@@ -224,7 +224,7 @@ public class MapTests : Scene
         Assert.Equal("1-2", ChuP_JC.GQ);
     }
 
-    // P2: the avatar enters node 1-2 and U is pressed.
+    // The avatar enters node 1-2 and U is pressed.
     [Fact]
     public void StartsALevelFromTheMap()
     {
@@ -251,7 +251,7 @@ public class MapTests : Scene
         Assert.Equal("0", Text("XZNub"));
     }
 
-    // P4: a snapshot before each of two turns; each undo turns back and restores one.
+    // A snapshot before each of two turns; each undo turns back and restores one.
     [Fact]
     public void UndoesTurns()
     {
@@ -307,7 +307,7 @@ public class MapTests : Scene
         Assert.Equal(45, x2.eulerAngles.z, 4);
     }
 
-    // P6: the Kuan frame of the hearts the count still earns (thresholds 1, 2, 4).
+    // The Kuan frame of the hearts the count still earns (thresholds 1, 2, 4).
     [Fact]
     public void HeartsIndicator()
     {
@@ -349,7 +349,7 @@ public class MapTests : Scene
         }
     }
 
-    // P9: the record read at start shows nodes with their stars; Old_SM places the avatar.
+    // The record read at start shows nodes with their stars; Old_SM places the avatar.
     [Fact]
     public void MapShowsSavedProgress()
     {
@@ -373,7 +373,7 @@ public class MapTests : Scene
         Assert.False(GameObject.Find("1-1"));
     }
 
-    // P10: scenery hides while a level is played and comes back after; the avatar fades in.
+    // Scenery hides while a level is played and comes back after; the avatar fades in.
     [Fact]
     public void SceneryFollowsTheState()
     {
@@ -424,7 +424,7 @@ public class NewPlayerTests : Scene
         }
     }
 
-    // P7: three turns, then MC reaches the exit of level 1-1: one heart.
+    // Three turns, then MC reaches the exit of level 1-1: one heart.
     [Fact]
     public void WinsALevel()
     {
@@ -449,7 +449,7 @@ public class NewPlayerTests : Scene
         Assert.False(GameObject.Find("Canvas/HM/DFNub/XIN-1"));
     }
 
-    // P8: level 1-1 started, turned and left with Button_TC; then the same again.
+    // Level 1-1 started, turned and left with Button_TC; then the same again.
     [Fact]
     public void LeavesAndReplays()
     {

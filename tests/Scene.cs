@@ -1,5 +1,5 @@
 // The host's part shared by the tests: a fresh engine and fresh game statics for each test,
-// scene objects made by path, and the puzzle level and map that several jobs run on.
+// scene objects made by path, and the puzzle level and map that several tests run on.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
