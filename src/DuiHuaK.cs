@@ -137,7 +137,7 @@ public class DuiHuaK : MonoBehaviour
         //显示图片
         GameObject.Find("DuiHua/TuPan").GetComponent<Image>().sprite = Resources.Load("LiHui/" + juqtext.Split(',')[6].Split('@')[0], typeof(Sprite)) as Sprite;
         //Text
-        GameObject.Find("DuiHuaK/DHText").GetComponent<Text>().text = juqtext.Split(',')[4].Split(',')[0];
+        GameObject.Find("DuiHuaK/DHText").GetComponent<Text>().text = juqtext.Split(',')[4];
         //恢复亮色
         if (float.Parse(juqtext.Split(',')[3]) == 1)
         {

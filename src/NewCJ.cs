@@ -72,7 +72,7 @@ public class NewCJ : MonoBehaviour
                         GameObject.Find("ChuFa").transform.Find("21^#1").gameObject.SetActive(true);
                     }
                 }
-                else if ((GameObject.Find("BaoCun/XuanX_Old").GetComponent<Text>().text.IndexOf("18^=11&1#1") != -1))
+                else if (GameObject.Find("BaoCun/XuanX_Old").GetComponent<Text>().text.IndexOf("18^=11&1#1") != -1)
                 {
                     GameObject.Find("ChuFa").transform.Find("20^#1").gameObject.SetActive(true);
                 }

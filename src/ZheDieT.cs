@@ -57,13 +57,11 @@ public class ZheDieT : MonoBehaviour {
     /// End_n1 and End_n0 swap which collider is active and are always called as a pair.
     /// </summary>
     public void End_n1() {
-        Mc0.GetComponent<CapsuleCollider>
-        ().enabled = true;
+        Mc0.GetComponent<CapsuleCollider>().enabled = true;
         Mc0.GetComponent<CharacterController>().enabled = false;
     }
     public void End_n0() {
-        Mc0.GetComponent<CapsuleCollider>
-        ().enabled = false;
+        Mc0.GetComponent<CapsuleCollider>().enabled = false;
         Mc0.GetComponent<CharacterController>().enabled = true;
     }
 }

@@ -11,7 +11,7 @@ public class ces2020 : MonoBehaviour
 
         // Instance must be set before StaticFunc runs, or the Invoke call would have no target.
         Instance = this.GetComponent<ces2020>();
-        act = new System.Action(Func);
+        act = Func;
 
         StaticFunc();
     }
